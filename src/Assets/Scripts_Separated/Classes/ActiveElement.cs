@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace TordeRel
+{
+	/// <summary>
+	/// This class is just used to determine active objects/scripts
+	/// </summary>
+	public class ActiveElement : MonoBehaviour
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class BridgeLinkVertexData
+{
+	public Color[] color;
+
+	public float[] localPos;
+}
