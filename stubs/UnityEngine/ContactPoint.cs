@@ -1,0 +1,11 @@
+// Stand-in of the Unity engine: ContactPoint.
+namespace UnityEngine
+{
+	public struct ContactPoint
+	{
+		public Vector3 point { get; internal set; }
+		public Vector3 normal { get; internal set; }
+		public Collider thisCollider { get; internal set; }
+		public Collider otherCollider { get; internal set; }
+	}
+}

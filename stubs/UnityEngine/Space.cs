@@ -1,0 +1,9 @@
+// Stand-in of the Unity engine: Space.
+namespace UnityEngine
+{
+	public enum Space
+	{
+		World,
+		Self
+	}
+}

@@ -1,0 +1,7 @@
+// Stand-in of the Unity engine: WaitForEndOfFrame.
+namespace UnityEngine
+{
+	public sealed class WaitForEndOfFrame : YieldInstruction
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Stand-in of the Unity engine: YieldInstruction.
+namespace UnityEngine
+{
+	public class YieldInstruction
+	{
+	}
+}
