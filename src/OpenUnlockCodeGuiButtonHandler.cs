@@ -1,9 +1,7 @@
 using TordeRel;
 using TordeRel.UnlockCode;
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 
 public class OpenUnlockCodeGuiButtonHandler : ButtonHandler
 {

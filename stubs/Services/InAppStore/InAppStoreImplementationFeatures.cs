@@ -1,0 +1,13 @@
+// Stand-in for the billing service's description of its back end.
+namespace TordeRel.InAppStore
+{
+	public class InAppStoreImplementationFeatures
+	{
+		public readonly bool automaticallyRestoresTransactions;
+
+		public InAppStoreImplementationFeatures(bool automaticallyRestoresTransactions)
+		{
+			this.automaticallyRestoresTransactions = automaticallyRestoresTransactions;
+		}
+	}
+}
