@@ -1,0 +1,7 @@
+public class BridgeTooltip : Tooltip<BridgeTooltip.Tip>
+{
+	public enum Tip
+	{
+		None
+	}
+}

@@ -1,0 +1,6 @@
+public enum Feedback
+{
+	Up,
+	Down,
+	Disabled
+}

@@ -1,0 +1,7 @@
+namespace TordeRel.UnlockCode
+{
+	public static class ServiceCodeHandling
+	{
+		public static string sceneToLoadOnExit { get; set; }
+	}
+}

@@ -1,0 +1,12 @@
+public static class DeviceInput
+{
+	public static bool IsPlatformWithTouchInput()
+	{
+		return GameInputController.IsPlatformWithTouchInput();
+	}
+
+	public static bool IsUsingPen()
+	{
+		return Ingame.IsUsingPen();
+	}
+}
