@@ -257,7 +257,7 @@ public class BridgeJoint : BridgeConstructionElement
 			Vector3 vector2 = _rigidbody.velocity / 2f;
 			float magnitude = vector2.magnitude;
 			Vector3 vector3 = ((!(magnitude > constantDragMaxVelocity)) ? vector2 : (vector2 * (constantDragMaxVelocity / magnitude)));
-			Vector2 vector4 = BridgeController.CoordPlane((0f - vector3) * _massSum * bridgeController.ConstantDragStrength * 2f);
+			Vector2 vector4 = BridgeController.CoordPlane(-vector3 * _massSum * bridgeController.ConstantDragStrength * 2f);
 			zero += vector4;
 		}
 		zero += bridgeController.GetGravityAcceleration() * _massSum;

@@ -1,0 +1,10 @@
+public enum VehicleId
+{
+	None = 0,
+	Car = 1,
+	DYNAMIC = Car,
+	Truck = 2,
+	AIR_PRESSURE = Truck,
+	Juggernaut = 3,
+	RUBBER_BAND = Juggernaut
+}
