@@ -1,0 +1,206 @@
+using System;
+using System.Reflection;
+using UnityEngine;
+
+namespace Host
+{
+	// Helpers that put together scene objects in code, as the editor's scene and prefab files would.
+	public static class Builder
+	{
+		public const int GuiLayer = 8;
+		// GUI cameras look at z = -500 from z = -600 (orthographic, 100 px a unit at 768 px height)
+		public const float GuiZ = -500f;
+
+		static readonly Assembly _game = typeof(Ingame).Assembly;
+		static Transform _prefabs;
+
+		public static void BeginScene()
+		{
+			GameObject prefabs = new GameObject("Prefabs");
+			prefabs.SetActive(false);
+			_prefabs = prefabs.transform;
+		}
+
+		public static Type T(string name)
+		{
+			Type type = _game.GetType(name);
+			if (type != null) return type;
+			foreach (Type t in _game.GetTypes())
+			{
+				if (t.Name == name) return t;
+			}
+			throw new ArgumentException("no type " + name);
+		}
+
+		public static GameObject Go(string name, Transform parent, Vector3 localPosition, params Type[] components)
+		{
+			GameObject go = new GameObject(name);
+			if (parent != null)
+			{
+				go.layer = parent.gameObject.layer;
+				go.transform.parent = parent;
+			}
+			go.transform.localPosition = localPosition;
+			foreach (Type type in components) Add(go, type);
+			return go;
+		}
+
+		// a template that scripts Instantiate, kept under the scene's inactive "Prefabs" root
+		public static GameObject Prefab(string name, Vector3 position, params Type[] components)
+		{
+			return Go(name, _prefabs, position, components);
+		}
+
+		public static GameObject GuiPrefab(string name, params Type[] components)
+		{
+			GameObject go = Prefab(name, new Vector3(0f, 0f, GuiZ), components);
+			go.layer = GuiLayer;
+			return go;
+		}
+
+		public static Component Add(GameObject go, Type type)
+		{
+			Component component = go.GetComponent(type) ?? go.AddComponent(type);
+			Fill(component, 0);
+			return component;
+		}
+
+		public static T Add<T>(GameObject go) where T : Component
+		{
+			return (T)Add(go, typeof(T));
+		}
+
+		public static GameObject Gui(string name, Transform parent, float x, float y, params Type[] components)
+		{
+			GameObject go = Go(name, parent, new Vector3(x, y, 0f), components);
+			go.layer = GuiLayer;
+			return go;
+		}
+
+		public static SpriteButton Btn(string name, Transform parent, float x, float y, float width = 0.8f, float height = 0.5f)
+		{
+			GameObject go = Gui(name, parent, x, y, typeof(MeshRenderer), typeof(tk2dSprite), typeof(SpriteButton), typeof(BoxCollider));
+			go.GetComponent<BoxCollider>().size = new Vector3(width, height, 0.2f);
+			SpriteButton button = go.GetComponent<SpriteButton>();
+			button.up = name + "_up";
+			button.down = name + "_down";
+			return button;
+		}
+
+		public static SpriteButton Toggle(string name, Transform parent, float x, float y)
+		{
+			SpriteButton button = Btn(name, parent, x, y);
+			button.isToggleButton = true;
+			return button;
+		}
+
+		public static tk2dTextMesh Label(string name, Transform parent, float x, float y, string text = "", string key = null)
+		{
+			GameObject go = Gui(name, parent, x, y, typeof(MeshRenderer), typeof(tk2dTextMesh));
+			tk2dTextMesh mesh = go.GetComponent<tk2dTextMesh>();
+			mesh.text = text;
+			if (key != null)
+			{
+				Add<LocalizedLabel>(go).key = key;
+			}
+			return mesh;
+		}
+
+		public static Camera GuiCamera(Transform parent)
+		{
+			GameObject go = Go("GUICamera", parent, new Vector3(0f, 0f, GuiZ - 100f), typeof(Camera));
+			go.layer = GuiLayer;
+			Camera camera = go.GetComponent<Camera>();
+			camera.orthographic = true;
+			camera.orthographicSize = 3.84f;
+			camera.cullingMask = 1 << GuiLayer;
+			camera.clearFlags = CameraClearFlags.Depth;
+			camera.nearClipPlane = 0.3f;
+			camera.farClipPlane = 2000f;
+			camera.depth = 10f;
+			return camera;
+		}
+
+		// the scene root of a menu screen: its GUI camera and a root for the GUI contents at GuiZ
+		public static GameObject Menu(string name, params Type[] components)
+		{
+			GuiCamera(null);
+			GameObject root = Gui(name, null, 0f, 0f, components);
+			root.transform.position = new Vector3(0f, 0f, GuiZ);
+			return root;
+		}
+
+		public static void Set(object target, string field, object value)
+		{
+			for (Type t = target.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+				if (f != null)
+				{
+					f.SetValue(target, value);
+					return;
+				}
+				PropertyInfo p = t.GetProperty(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+				if (p != null && p.CanWrite)
+				{
+					p.SetValue(target, value);
+					return;
+				}
+			}
+			throw new ArgumentException(target.GetType().Name + " has no field " + field);
+		}
+
+		public static object Call(object target, string method, params object[] args)
+		{
+			return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(target, args);
+		}
+
+		// what Unity's deserialization gives a component: serialized class fields are never null, arrays and lists empty
+		public static void Fill(object target, int depth)
+		{
+			if (target == null || depth > 4) return;
+			for (Type t = target.GetType(); t != null && t.Assembly == _game; t = t.BaseType)
+			{
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (f.IsInitOnly || f.IsNotSerialized || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)) continue;
+					object value = f.GetValue(target);
+					Type ft = f.FieldType;
+					if (ft.IsArray)
+					{
+						Array array = (Array)value ?? Array.CreateInstance(ft.GetElementType(), 0);
+						for (int i = 0; i < array.Length; ++i)
+						{
+							if (array.GetValue(i) == null && _IsSerializedClass(ft.GetElementType()))
+							{
+								array.SetValue(Activator.CreateInstance(ft.GetElementType()), i);
+							}
+							Fill(array.GetValue(i), depth + 1);
+						}
+						f.SetValue(target, array);
+					}
+					else if (value == null && ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(System.Collections.Generic.List<>))
+					{
+						f.SetValue(target, Activator.CreateInstance(ft));
+					}
+					else if (_IsSerializedClass(ft))
+					{
+						if (value == null)
+						{
+							value = Activator.CreateInstance(ft);
+							f.SetValue(target, value);
+						}
+						Fill(value, depth + 1);
+					}
+				}
+			}
+		}
+
+		static bool _IsSerializedClass(Type type)
+		{
+			return type.IsClass && !type.IsAbstract && type.Assembly == _game && type.IsSerializable
+				&& !typeof(UnityEngine.Object).IsAssignableFrom(type) && !typeof(Delegate).IsAssignableFrom(type)
+				&& type.GetConstructor(Type.EmptyTypes) != null;
+		}
+	}
+}

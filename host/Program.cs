@@ -1,0 +1,20 @@
+using System;
+
+namespace Host
+{
+	// The console host: `dotnet run --project host [-- --data <folder>]`, then one command a line on standard input.
+	public static class Program
+	{
+		public static int Main(string[] args)
+		{
+			string dataPath = args.Length >= 2 && args[0] == "--data" ? args[1] : null;
+			Console.Write(Session.Start(dataPath));
+			string line;
+			while (!Session.quit && (line = Console.ReadLine()) != null)
+			{
+				Console.Write(Session.Run(line));
+			}
+			return 0;
+		}
+	}
+}
