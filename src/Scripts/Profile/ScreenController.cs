@@ -39,6 +39,10 @@ public class ScreenController : SingletonMonoBehaviour<ScreenController>
 		if (scene != _currentScene && scene != menuLoadingScene && scene != levelLoadingScene) {
 			_previousScene = _currentScene;
 			_currentScene = scene;
+			// the menus play the menu music; levels start their own
+			if (scene == startMenuScene || scene == worldMapScene || (scene.StartsWith(RegionLoader.regionPrefix) && !scene.Contains(LevelLoader.levelPrefix))) {
+				Music.PlayMusicIfEnabled();
+			}
 		}
 	}
 
