@@ -1,15 +1,14 @@
 using System;
 using UnityEngine;
+using TordeRel.GamersNetwork;
 
 /// <summary>
-/// An achievement of the game-center service, reported once when it is completed.
+/// An achievement of the game-center service, reported until it is completed there.
 /// </summary>
 [Serializable]
 public class BridgeAchievement
 {
 	public string achievementID;
-
-	private bool _isCompleted;
 
 	public BridgeAchievement(string achievementID)
 	{
@@ -18,17 +17,15 @@ public class BridgeAchievement
 
 	public void Report(float percent)
 	{
-		if (_isCompleted) {
+		Achievement achievement = GamersNetwork.GetAchievement(achievementID);
+		if (achievement == null || achievement.percentCompleted >= percent) {
 			return;
 		}
 
-		TordeRel.GamersNetwork.GamersNetwork.ReportAchievement(achievementID, percent);
+		GamersNetwork.ReportAchievement(achievementID, percent);
 
-		if (percent >= 100f) {
-			_isCompleted = true;
-			if (LevelController.DoesInstanceExist()) {
-				LevelController.Instance.ShowAchievementPopup(this);
-			}
+		if (percent >= 100f && LevelController.DoesInstanceExist()) {
+			LevelController.Instance.ShowAchievementPopup(this);
 		}
 	}
 }
