@@ -11,6 +11,8 @@ public class JointMover : MonoBehaviour
 
 	private bool _isPressed;
 
+	private bool _isJointPending;
+
 	private float _pressTime;
 
 	private Vector2 _pressPosition;
@@ -39,10 +41,16 @@ public class JointMover : MonoBehaviour
 		if (!_isPressed)
 		{
 			_isPressed = true;
+			_isJointPending = true;
 			_pressTime = Time.time;
 			_pressPosition = screenPosition;
-			_joint = bridgeController.IsMouseOverGUI() ? null : _FindJoint(bridgeController, screenPosition);
 			return;
+		}
+		if (_isJointPending)
+		{
+			// Ingame tests the pointer against the GUI in its Update: read it a frame after the press
+			_isJointPending = false;
+			_joint = bridgeController.IsMouseOverGUI() ? null : _FindJoint(bridgeController, _pressPosition);
 		}
 		if (_joint == null)
 		{
