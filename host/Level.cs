@@ -56,6 +56,10 @@ namespace Host
 			{
 				Add<FlowerJoint>(flower);
 			}
+			if (info[3].Length > 0)
+			{
+				Anchor(Mathf.Round((left + right) / 2f), -6f, TrackBuildType.None).GetComponent<BridgeJoint>().ConcreteBase = true;
+			}
 			Go("Vehicle Start Position", null, W(left - 4f, 0.75f), typeof(MeshRenderer));
 			Add<Checkpoint>(Block("Checkpoint", right + 4f, 1.5f, 1f, 3f, true));
 			if (level >= 2)
@@ -164,6 +168,8 @@ namespace Host
 		static void Bridge(BridgeController bridge, int region, int level)
 		{
 			bridge.BridgeJointPrefab = Joint(Prefab("Joint", Vector3.zero));
+			// trucks break a plain wood deck of 4-unit links (cars cross it), a wood truss carries the juggernaut
+			bridge.Wood_BreakForce = 300f;
 			foreach (string link in _links)
 			{
 				GameObject prefab = LinkPart(link, link.EndsWith("_Track"), link.EndsWith("_Track") ? 3f : 0.5f, typeof(BridgeLink));

@@ -61,7 +61,10 @@ namespace Host
 
 		static void BuildEntry()
 		{
-			GameObject app = Go("Application", null, Vector3.zero, T("BridgeConstructorApplication"), typeof(EntryScene));
+			GameObject app = Go("Application", null, Vector3.zero, typeof(BridgeConstructorApplication), typeof(EntryScene));
+			BridgeConstructorApplication application = app.GetComponent<BridgeConstructorApplication>();
+			application.shopURL_currentOS = "https://store.invalid/bridge-constructor";
+			application.isStressButtonAvailable = true;
 			UnityEngine.Object.DontDestroyOnLoad(app);
 			foreach (string name in _singletons)
 			{

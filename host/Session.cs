@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -16,6 +17,7 @@ namespace Host
 		public const int SettleFrames = 5;
 		static readonly string[] _linkTypes = { "None", "Wood", "Steel", "Cable", "Concrete" };
 		static bool _isListening;
+		static Dictionary<FieldInfo, object> _statics;
 
 		public static bool quit { get; private set; }
 
@@ -23,6 +25,7 @@ namespace Host
 		{
 			return _Capture(() => {
 				EngineHost.Reset();
+				_RestoreStatics();
 				if (dataPath != null)
 				{
 					EngineHost.persistentDataPath = dataPath;
@@ -37,6 +40,18 @@ namespace Host
 				EngineHost.LoadScene(Scenes.Entry);
 				EngineHost.Frames(2 * SettleFrames);
 			});
+		}
+
+		// a start of the program: the scripts' static fields as they were at the first start
+		static void _RestoreStatics()
+		{
+			if (_statics == null)
+			{
+				_statics = typeof(Ingame).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters)
+					.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					.Where(f => !f.IsLiteral && !f.IsInitOnly).ToDictionary(f => f, f => f.GetValue(null));
+			}
+			foreach (KeyValuePair<FieldInfo, object> field in _statics) field.Key.SetValue(null, field.Value);
 		}
 
 		public static string Run(string command)
@@ -136,6 +151,8 @@ namespace Host
 
 		static void _Click(string name)
 		{
+			// a player sees the screen a frame before pressing (a coroutine that shows it has run)
+			EngineHost.Frame();
 			GameObject target = null;
 			foreach (GameObject go in EngineHost.AllGameObjects())
 			{
@@ -225,7 +242,7 @@ namespace Host
 			{
 				s.AppendLine("state: " + SingletonMonoBehaviour<Ingame>.Instance.currentState);
 			}
-			List<string> buttons = new List<string>();
+			List<string> buttons = new List<string>(), marks = new List<string>();
 			s.AppendLine("texts:");
 			foreach (GameObject go in EngineHost.AllGameObjects())
 			{
@@ -242,8 +259,30 @@ namespace Host
 				{
 					buttons.Add(go.name + (button.IsToggledOn() ? "[on]" : ""));
 				}
+				if (go.layer == Builder.GuiLayer && renderer != null && renderer.enabled && text == null && button == null
+					&& go.GetComponent<tk2dSprite>() == null && (go.transform.parent == null || go.transform.parent.GetComponent<Node>() == null))
+				{
+					marks.Add(go.name.Replace("(Clone)", ""));
+				}
 			}
 			s.AppendLine("buttons: " + string.Join(", ", buttons));
+			if (marks.Count > 0) s.AppendLine("marks: " + string.Join(", ", marks));
+			Node[] nodes = UnityEngine.Object.FindObjectsOfType<Node>().Where(n => n.GetComponentInChildren<Button>() != null).OrderBy(n => n.transform.position.x).ToArray();
+			if (nodes.Length > 0)
+			{
+				string[] nodeMarks = { "done", "TruckOverlay", "unlocked" };
+				s.AppendLine("nodes: " + string.Join(", ", nodes.Select(n => n.name
+					+ string.Concat(nodeMarks.Where(m => n.transform.Find(m).gameObject.activeSelf).Select(m => m == "TruckOverlay" ? " truck" : " " + m))
+					+ (n.transform.Find("done").gameObject.activeSelf ? "" : n.GetComponentInChildren<Button>().isEnabled ? " open" : " locked"))));
+			}
+			GameObject hint = GameObject.Find("HintBridge");
+			if (hint != null)
+			{
+				string[] parts = Enumerable.Range(0, hint.transform.childCount).Select(i => hint.transform.GetChild(i).name).ToArray();
+				int joints = parts.Count(p => p.StartsWith("HintJoint"));
+				s.AppendLine("hint: " + (parts.Length - joints) + " links (" + parts.Count(p => p.StartsWith("HintBuilt")) + " built), " + joints + " joints");
+			}
+			if (AudioController.IsPlaying(Music.GetMusicAudioId())) s.AppendLine("music: " + Music.GetMusicAudioId());
 			BridgeLink[] links = UnityEngine.Object.FindObjectsOfType<BridgeLink>();
 			if (links.Length > 0 || UnityEngine.Object.FindObjectOfType<BridgeJoint>() != null)
 			{
