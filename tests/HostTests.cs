@@ -1,0 +1,120 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// Issue 7: the game run from its entry scene by the host: the start, the level messages, the menus, and their rules.
+public class HostTests : GameTest
+{
+	static string Message(string key)
+	{
+		return "Text: " + Localizer.Text(key);
+	}
+
+	static string[] Clicks(string name, int count)
+	{
+		string[] clicks = new string[count];
+		for (int i = 0; i < count; ++i) clicks[i] = "click " + name;
+		return clicks;
+	}
+
+	[Fact]
+	public void Start_CreatesTheSingletons_ShowsStartMenu_RegionScreen_AndFirstLevelWithItsTutorial()
+	{
+		Assert.Contains("scene: StartMenu", output);
+		foreach (System.Type singleton in new[] { typeof(PlayerProfile), typeof(RegionLoader), typeof(LevelLoader), typeof(SavegameController),
+			typeof(ScreenController), typeof(BridgeConstructorInAppStore), typeof(Achievements), typeof(TordeRel.Cheat), typeof(DefaultScreenshots) })
+		{
+			Assert.NotNull(Object.FindObjectOfType(singleton));
+		}
+		Assert.Contains("buttons: UnlockCodeButton\n", Screen());
+
+		string region = Run("load Region0", "screen");
+		Assert.Contains("RegionNameLabel: Green Valley", region);
+		Assert.Contains("nodes: Level0 open, Level1 locked,", region);
+		Assert.Contains("music: Menu_Music", region);
+
+		string level = Run("click PlayButton", "frames 10", "screen");
+		Assert.Contains("scene: Region0Level0", level);
+		Assert.Contains("state: Tutorial", level);
+		Assert.Contains(Message("LC_Tutorial_R0L0_1"), level);
+		Assert.Contains(Message("LC_Tutorial_R0L0_2"), Run("click OKButton", "screen"));
+		// the build tutorial waits for a link, then goes on
+		Assert.Contains("buttons: \n", Run("click OKButton", "frames 30", "screen"));
+		Assert.Contains(Message("LC_Tutorial_R0L0_3"), Run("drag -4 0 0 0", "screen"));
+		Assert.Contains(Message("LC_Tutorial_R0L0_4"), Run("click OKButton", "screen"));
+		Assert.Contains("state: Edit", Run("click OKButton", "screen"));
+	}
+
+	[Fact]
+	public void Messages_ShowOnceWhenTheirConditionFirstHolds_AndAreRememberedAfterRestart()
+	{
+		Run("load Region0Level2");
+		Assert.Contains(Message("LC_Tutorial_R0L2_1"), Screen());
+		Assert.Contains(Message("LC_Message_Checkpoint"), Run("click OKButton", "screen"));
+		Assert.DoesNotContain("OKButton", Run("click OKButton", "screen"));
+		Assert.DoesNotContain("OKButton", Run("load Region1Level0", "screen"));
+		Assert.Contains(Message("LC_Message_FineGrid"), Run("load Region1Level1", "screen"));
+		Run("click OKButton");
+
+		Host.Session.Start(dataPath);
+		Assert.DoesNotContain("OKButton", Run("load Region1Level1", "screen"));
+		Assert.DoesNotContain("OKButton", Run("load Region0Level4", "screen"));
+	}
+
+	[Fact]
+	public void SimulationMessages_HintOnlyAfterABrokenBridge_JuggernautOnceTrucksPassed()
+	{
+		// trucks break a plain deck of Region0Level3 (-7..7)
+		Run("load Region0Level3", "click OKButton", "drag -7 0 -3 0", "drag -3 0 1 0", "drag 1 0 5 0", "drag 5 0 7 0",
+			"click SimulateButton", "click CarsButton", "frames 400", "click EditButton");
+		Assert.DoesNotContain("OKButton", Screen());
+		Assert.Contains("BridgeBroke", Run("click SimulateButton", "click TrucksButton", "frames 450"));
+		Assert.Contains(Message("LC_Message_Hint"), Run("click EditButton", "screen"));
+
+		// a truss the trucks cross in Region5Level1 (-5..5); retry goes back to building
+		Run("load Region5Level1", "click OKButton", "drag -5 0 -1 0", "drag -1 0 1 0", "drag 1 0 5 0", "drag -5 0 -3 3", "drag -3 3 -1 0",
+			"drag -1 0 0 3", "drag 0 3 1 0", "drag 1 0 3 3", "drag 3 3 5 0", "drag -3 3 0 3", "drag 0 3 3 3", "click SimulateButton");
+		Assert.DoesNotContain("OKButton", Screen());
+		Assert.Contains("marks: TruckStamp", Run("click TrucksButton", "frames 600", "screen"));
+		Assert.Contains(Message("LC_Message_Juggernaut"), Run("click BackButton", "screen"));
+	}
+
+	[Fact]
+	public void Menus_ExitConfirmation_DemoSplash_AndFivePressesOfTheUnlockCodeButton()
+	{
+		Assert.Contains("scene: StartMenu", Run("load ExitConfirmation", "click NoButton"));
+		Assert.False(Host.Session.quit);
+
+		Assert.Contains("buttons: KaufenButton, SpäterButton\n", Run("load DemoSplashScreen", "click WeiterButton", "screen"));
+		Assert.Contains("scene: StartMenu", Run("click SpäterButton"));
+		Assert.Contains("Flurry: BuyFullversion", Run("load DemoSplashScreen", "click WeiterButton", "click KaufenButton"));
+		Assert.Contains("scene: StartMenu", output);
+
+		Assert.DoesNotContain("scene: UnlockCode", Run(Clicks("UnlockCodeButton", 4)));
+		Assert.Contains("scene: UnlockCode", Run("click UnlockCodeButton"));
+
+		Assert.Contains("quit requested", Run("load ExitConfirmation", "click YesButton"));
+		Assert.True(Host.Session.quit);
+	}
+
+	[Fact]
+	public void UnlockCodePresses_CountOnlyWithinFiveSecondsOfTheLastOne()
+	{
+		Run(Clicks("UnlockCodeButton", 4));
+		Assert.DoesNotContain("scene: UnlockCode", Run("frames 160", "click UnlockCodeButton"));
+		Run(Clicks("UnlockCodeButton", 3));
+		Assert.Contains("scene: UnlockCode", Run("frames 120", "click UnlockCodeButton"));
+	}
+
+	[Fact]
+	public void DataFolder_UnlockAllLevelsOpensEveryNode_AndMusicFollowsThePreference()
+	{
+		File.WriteAllText(Path.Combine(dataPath, "game.cfg"), "UnlockAllLevels=1\n");
+		PlayerPrefs.SetInt("MusicEnabled", 0);
+		Host.Session.Start(dataPath);
+		string region = Run("load Region0", "screen");
+		Assert.Contains("Level7 truck open\n", region);
+		Assert.DoesNotContain("locked", region);
+		Assert.DoesNotContain("music:", region);
+	}
+}
