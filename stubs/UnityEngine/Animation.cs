@@ -1,4 +1,4 @@
-// Stand-in of the Unity engine: Animation (legacy clips: time, speed, wrap modes, localPosition/localScale curves, events).
+// Stand-in of the Unity engine: Animation (legacy clips: time, speed, the Once and ClampForever wrap modes, localPosition/localScale curves, events).
 using System;
 using System.Collections.Generic;
 
@@ -7,8 +7,6 @@ namespace UnityEngine
 	public class Animation : Behaviour
 	{
 		public AnimationClip clip;
-		public bool playAutomatically = true;
-		public WrapMode wrapMode;
 		internal List<AnimationClip> _clips = new List<AnimationClip>();
 		internal List<string> _clipNames = new List<string>();
 		[NonSerialized] List<AnimationState> _states;
@@ -60,20 +58,12 @@ namespace UnityEngine
 			foreach (AnimationState s in States) s._time = 0f;
 		}
 
-		WrapMode Wrap(AnimationState s)
-		{
-			WrapMode w = s.wrapMode != WrapMode.Default ? s.wrapMode : wrapMode;
-			return w == WrapMode.Default ? WrapMode.Once : w;
-		}
-
 		public void Sample()
 		{
 			foreach (AnimationState s in States)
 			{
 				if (!s.enabled) continue;
-				float len = s.clip.length, t = s._time;
-				WrapMode w = Wrap(s);
-				t = len <= 0f ? 0f : w == WrapMode.Loop ? Mathf.Repeat(t, len) : w == WrapMode.PingPong ? Mathf.PingPong(t, len) : Mathf.Clamp(t, 0f, len);
+				float t = Mathf.Clamp(s._time, 0f, s.clip.length);
 				foreach (AnimationClip.Curve c in s.clip._curves)
 				{
 					Transform target = c.path.Length == 0 ? transform : transform.Find(c.path);
@@ -88,24 +78,19 @@ namespace UnityEngine
 			}
 		}
 
-		// Advances the playing clips; events fire as the time crosses them, in either direction.
+		// Advances the playing clips (the default clip plays automatically); events fire as the time crosses them, in either direction.
+		// A clip stops and rewinds at its end unless its state is ClampForever.
 		void Advance(float dt)
 		{
-			if (playAutomatically && !_autoPlayed && clip != null) Play();
+			if (!_autoPlayed && clip != null) Play();
 			_autoPlayed = true;
 			foreach (AnimationState s in States.ToArray())
 			{
 				if (!s.enabled || s.speed == 0f) continue;
-				float len = s.clip.length, from = s._time, to = from + s.speed * dt;
-				WrapMode w = Wrap(s);
-				if (w == WrapMode.Loop && len > 0f)
-				{
-					for (; to >= len; from -= len, to -= len) Fire(s, from, len);
-					for (; to < 0f; from += len, to += len) Fire(s, from, 0f);
-				}
+				float from = s._time, to = from + s.speed * dt;
 				s._time = to;
 				Fire(s, from, to);
-				if (w == WrapMode.Once && (to >= len || to <= 0f && s.speed < 0f))
+				if (s.wrapMode != WrapMode.ClampForever && (to >= s.clip.length || to <= 0f && s.speed < 0f))
 				{
 					s.enabled = false;
 					s._time = 0f;

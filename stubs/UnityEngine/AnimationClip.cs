@@ -16,7 +16,6 @@ namespace UnityEngine
 		internal readonly List<AnimationEvent> _events = new List<AnimationEvent>();
 		internal readonly List<Curve> _curves = new List<Curve>();
 
-		public WrapMode wrapMode;
 		public bool legacy;
 		public float length { get; set; }
 

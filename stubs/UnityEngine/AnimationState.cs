@@ -9,17 +9,14 @@ namespace UnityEngine
 		{
 			this.clip = clip;
 			this.name = name;
-			wrapMode = clip.wrapMode;
 			speed = 1f;
 		}
 
 		public AnimationClip clip { get; private set; }
-		public string name { get; set; }
+		public string name { get; private set; }
 		public bool enabled { get; set; }
 		public float speed { get; set; }
 		public WrapMode wrapMode { get; set; }
-		public float length { get { return clip.length; } }
-		public float time { get { return _time; } set { _time = value; } }
 
 		public float normalizedTime
 		{

@@ -1,23 +1,14 @@
-// Stand-in of the Unity engine: Application.
+// Stand-in of the Unity engine: Application (Quit asks the host to stop; there is no browser for OpenURL).
 namespace UnityEngine
 {
 	public static class Application
 	{
-		public delegate void LogCallback(string condition, string stackTrace, LogType type);
-
-		public static event LogCallback logMessageReceived;
-
-		internal static void RaiseLog(string condition, string stackTrace, LogType type)
-		{
-			if (logMessageReceived != null) logMessageReceived(condition, stackTrace, type);
-		}
-
 		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
-		public static int targetFrameRate { get; set; } = -1;
+		public static int targetFrameRate { get; set; }
 		public static string persistentDataPath { get { return EngineHost.persistentDataPath; } }
 
 		public static void Quit() { EngineHost.quitRequested = true; }
 
-		public static void OpenURL(string url) { EngineHost.openedURL = url; }
+		public static void OpenURL(string url) { }
 	}
 }

@@ -8,9 +8,8 @@ namespace UnityEngine
 
 		public Bounds(Vector3 center, Vector3 size) { _center = center; _extents = size * 0.5f; }
 
-		public Vector3 center { get { return _center; } set { _center = value; } }
-		public Vector3 size { get { return _extents * 2f; } set { _extents = value * 0.5f; } }
-		public Vector3 extents { get { return _extents; } set { _extents = value; } }
+		public Vector3 center { get { return _center; } }
+		public Vector3 size { get { return _extents * 2f; } }
 		public Vector3 min { get { return _center - _extents; } }
 		public Vector3 max { get { return _center + _extents; } }
 
@@ -22,9 +21,5 @@ namespace UnityEngine
 		}
 
 		public void Encapsulate(Bounds bounds) { Encapsulate(bounds.min); Encapsulate(bounds.max); }
-
-		public bool Contains(Vector3 point) { return Vector3.Min(min, point) == min && Vector3.Max(max, point) == max; }
-
-		public override string ToString() { return "Center: " + _center + ", Extents: " + _extents; }
 	}
 }

@@ -10,7 +10,6 @@ namespace UnityEngine
 		public float orthographicSize = 5f;
 		public float nearClipPlane = 0.3f;
 		public float farClipPlane = 1000f;
-		public Rect rect = new Rect(0f, 0f, 1f, 1f);
 		public int cullingMask = -1;
 		public float depth;
 		public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
@@ -46,13 +45,10 @@ namespace UnityEngine
 			}
 		}
 
+		// The camera draws on the whole screen or target texture.
 		public Rect pixelRect
 		{
-			get
-			{
-				float w = targetTexture != null ? targetTexture.width : Screen.width, h = targetTexture != null ? targetTexture.height : Screen.height;
-				return new Rect(rect.x * w, rect.y * h, rect.width * w, rect.height * h);
-			}
+			get { return targetTexture != null ? new Rect(0f, 0f, targetTexture.width, targetTexture.height) : new Rect(0f, 0f, Screen.width, Screen.height); }
 		}
 
 		public float aspect
@@ -86,13 +82,13 @@ namespace UnityEngine
 		{
 			Vector3 v = WorldToViewportPoint(position);
 			Rect r = pixelRect;
-			return new Vector3(r.x + v.x * r.width, r.y + v.y * r.height, v.z);
+			return new Vector3(v.x * r.width, v.y * r.height, v.z);
 		}
 
 		public Vector3 ScreenToWorldPoint(Vector3 position)
 		{
 			Rect r = pixelRect;
-			return ViewportToWorldPoint(new Vector3((position.x - r.x) / r.width, (position.y - r.y) / r.height, position.z));
+			return ViewportToWorldPoint(new Vector3(position.x / r.width, position.y / r.height, position.z));
 		}
 
 		public Ray ScreenPointToRay(Vector3 position)

@@ -3,7 +3,6 @@ namespace UnityEngine
 {
 	public class CapsuleCollider : Collider
 	{
-		public Vector3 center;
 		public float radius = 0.5f;
 		public float height = 2f;
 		public int direction = 1;
@@ -14,7 +13,7 @@ namespace UnityEngine
 			Vector3 s = t.lossyScale;
 			float along = Mathf.Abs(s[direction]), across = Mathf.Max(Mathf.Abs(s[(direction + 1) % 3]), Mathf.Abs(s[(direction + 2) % 3]));
 			isBox = false;
-			c = t.TransformPoint(center);
+			c = t.position;
 			rotation = t.rotation;
 			half = Vector3.zero;
 			r = radius * across;

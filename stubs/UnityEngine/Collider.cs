@@ -3,7 +3,7 @@ using System;
 
 namespace UnityEngine
 {
-	public class Collider : Component
+	public abstract class Collider : Component
 	{
 		internal bool _enabled = true;
 		public bool isTrigger;
@@ -26,14 +26,7 @@ namespace UnityEngine
 		}
 
 		// Box shape: center, rotation, half extents. Capsule shape: segment a-b, radius (isBox false).
-		internal virtual void GetShape(out bool isBox, out Vector3 center, out Quaternion rotation, out Vector3 half, out Vector3 a, out Vector3 b, out float radius)
-		{
-			isBox = true;
-			center = a = b = transform.position;
-			rotation = transform.rotation;
-			half = Vector3.zero;
-			radius = 0f;
-		}
+		internal abstract void GetShape(out bool isBox, out Vector3 center, out Quaternion rotation, out Vector3 half, out Vector3 a, out Vector3 b, out float radius);
 
 		public Bounds bounds
 		{
@@ -130,11 +123,11 @@ namespace UnityEngine
 			if (t < 0f)
 			{
 				if (sweepRadius <= 0f) return false;
-				hit = new RaycastHit { point = Vector3.zero, normal = -d, distance = 0f, collider = this };
+				hit = new RaycastHit { point = Vector3.zero, collider = this };
 				return true;
 			}
 			if (t > maxDistance) return false;
-			hit = new RaycastHit { point = o + d * t - n * sweepRadius, normal = n, distance = t, collider = this };
+			hit = new RaycastHit { point = o + d * t - n * sweepRadius, collider = this };
 			return true;
 		}
 

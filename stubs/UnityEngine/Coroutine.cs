@@ -12,7 +12,7 @@ namespace UnityEngine
 		static readonly List<Coroutine> _running = new List<Coroutine>();
 
 		MonoBehaviour _owner;
-		readonly Stack<IEnumerator> _stack = new Stack<IEnumerator>();
+		IEnumerator _routine;
 		readonly List<Coroutine> _waiters = new List<Coroutine>();
 		int _wait;
 		int _frame;
@@ -25,45 +25,41 @@ namespace UnityEngine
 		{
 			Coroutine c = new Coroutine();
 			c._owner = owner;
-			c._stack.Push(routine);
+			c._routine = routine;
 			_running.Add(c);
 			c.Step();
 			return c;
 		}
 
-		// Runs the routine (and the routines it yields) up to its next wait.
+		// Runs the routine up to its next wait; when it ends, the coroutines waiting for it go on.
 		void Step()
 		{
-			while (!_finished)
+			bool more;
+			try
 			{
-				if (_stack.Count == 0) { Stop(); break; }
-				IEnumerator top = _stack.Peek();
-				bool more;
-				try
-				{
-					more = top.MoveNext();
-				}
-				catch (Exception e)
-				{
-					Debug.LogException(e);
-					Stop();
-					break;
-				}
+				more = _routine.MoveNext();
 				if (_finished) return;
-				if (!more) { _stack.Pop(); continue; }
-				object y = top.Current;
-				if (y is IEnumerator) { _stack.Push((IEnumerator)y); continue; }
-				_frame = Time.frameCount;
-				Coroutine child = y as Coroutine;
-				if (child != null && !child._finished) { _wait = Child; child._waiters.Add(this); }
-				else if (y is WaitForSeconds) { _wait = Seconds; _until = Time._time + ((WaitForSeconds)y)._seconds; }
-				else if (y is WaitForFixedUpdate) _wait = FixedUpdate;
-				else if (y is WaitForEndOfFrame) _wait = EndOfFrame;
-				else _wait = NextFrame;
+			}
+			catch (Exception e)
+			{
+				Debug.LogException(e);
+				more = false;
+			}
+			if (!more)
+			{
+				Stop();
+				foreach (Coroutine w in _waiters)
+					if (!w._finished) w.Step();
 				return;
 			}
-			foreach (Coroutine w in _waiters)
-				if (!w._finished) w.Step();
+			object y = _routine.Current;
+			_frame = Time.frameCount;
+			Coroutine child = y as Coroutine;
+			if (child != null && !child._finished) { _wait = Child; child._waiters.Add(this); }
+			else if (y is WaitForSeconds) { _wait = Seconds; _until = Time._time + ((WaitForSeconds)y)._seconds; }
+			else if (y is WaitForFixedUpdate) _wait = FixedUpdate;
+			else if (y is WaitForEndOfFrame) _wait = EndOfFrame;
+			else _wait = NextFrame;
 		}
 
 		void Stop()

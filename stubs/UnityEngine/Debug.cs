@@ -1,27 +1,24 @@
-// Stand-in of the Unity engine: Debug (one line on standard output per message, and Application.logMessageReceived).
+// Stand-in of the Unity engine: Debug (one line on standard output per message).
 using System;
 
 namespace UnityEngine
 {
 	public static class Debug
 	{
-		static void Write(LogType type, string prefix, object message, string stackTrace)
+		static void Write(string prefix, object message)
 		{
-			string text = message == null ? "Null" : message.ToString();
-			Console.Out.WriteLine(prefix + text);
-			Application.RaiseLog(text, stackTrace ?? "", type);
+			Console.Out.WriteLine(prefix + (message == null ? "Null" : message.ToString()));
 		}
 
-		public static void Log(object message) { Write(LogType.Log, "", message, null); }
-		public static void LogWarning(object message) { Write(LogType.Warning, "Warning: ", message, null); }
-		public static void LogError(object message) { Write(LogType.Error, "Error: ", message, null); }
+		public static void Log(object message) { Write("", message); }
+		public static void LogWarning(object message) { Write("Warning: ", message); }
+		public static void LogError(object message) { Write("Error: ", message); }
 
 		public static void LogException(Exception exception)
 		{
-			Write(LogType.Exception, "Exception: ", exception.GetType().Name + ": " + exception.Message, exception.StackTrace);
+			Write("Exception: ", exception.GetType().Name + ": " + exception.Message);
 		}
 
-		public static void DrawLine(Vector3 start, Vector3 end) { }
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in of the Unity engine: the host-facing side (scene loading, frame stepping, screen and reset); no Unity counterpart.
+// Stand-in of the Unity engine: the host-facing side (scene loading, frame stepping and reset); no Unity counterpart.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -12,17 +12,15 @@ namespace UnityEngine
 		internal static bool _loading;
 		internal static string _pendingScene;
 		internal static string _activeScene = "";
+		// Unscaled length of every frame that Frame() runs.
+		const float FrameDeltaTime = 1f / 30f;
 
 		// Builds the objects of the named scene in code; false for an unknown scene.
 		public static Func<string, bool> sceneBuilder;
 		// Raised after each scene load has taken effect, with the scene name.
 		public static event Action<string> sceneLoaded;
-		// Unscaled length of every frame that Frame() runs.
-		public static float frameDeltaTime = 1f / 30f;
 		// Set by Application.Quit().
 		public static bool quitRequested;
-		// The last URL that Application.OpenURL was asked to open.
-		public static string openedURL;
 
 		static string _persistentDataPath = DefaultDataPath();
 
@@ -35,13 +33,6 @@ namespace UnityEngine
 		static string DefaultDataPath()
 		{
 			return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".local", "share", "Program");
-		}
-
-		public static void SetScreen(int width, int height, float dpi)
-		{
-			Screen._width = width;
-			Screen._height = height;
-			Screen._dpi = dpi;
 		}
 
 		// Every live GameObject, active or not.
@@ -74,7 +65,7 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			if (_pendingScene != null) LoadScene(_pendingScene);
-			Time.BeginFrame(frameDeltaTime);
+			Time.BeginFrame(FrameDeltaTime);
 			Input.BeginFrame();
 			Lifecycle.RunStarts();
 			while (Time._fixedTime + Time.fixedDeltaTime <= Time._time + 1E-07)
@@ -103,7 +94,7 @@ namespace UnityEngine
 			for (int i = 0; i < n; i++) Frame();
 		}
 
-		// Destroys every object at once and puts time, input, screen, preferences and physics back to their defaults.
+		// Destroys every object at once and puts time, input, preferences, physics and quality back to their defaults.
 		public static void Reset()
 		{
 			foreach (GameObject go in _gameObjects.ToArray())
@@ -116,14 +107,11 @@ namespace UnityEngine
 			_pendingScene = null;
 			_activeScene = "";
 			quitRequested = false;
-			openedURL = null;
 			Time.Reset();
 			Input.Reset();
-			SetScreen(1024, 768, 132f);
 			PlayerPrefs._cache = null;
 			Physics.Reset();
 			QualitySettings._level = QualitySettings.names.Length - 1;
-			Application.targetFrameRate = -1;
 		}
 	}
 }

@@ -12,13 +12,8 @@ namespace UnityEngine
 		internal bool _dontDestroyOnLoad;
 		string _tag = "Untagged";
 
-		public GameObject() : this("New Game Object") { }
-
-		public GameObject(string name, params Type[] components)
+		public GameObject(string name, params Type[] components) : this(name, true)
 		{
-			this.name = name;
-			EngineHost._gameObjects.Add(this);
-			_transform = (Transform)AddComponent(typeof(Transform));
 			foreach (Type t in components) AddComponent(t);
 		}
 
@@ -30,7 +25,6 @@ namespace UnityEngine
 			_transform = (Transform)AddComponent(typeof(Transform));
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public Transform transform { get { return _transform; } }
 
 		public int layer { get; set; }
@@ -57,9 +51,15 @@ namespace UnityEngine
 			if (_destroyed || value == _activeSelf) return;
 			bool before = activeInHierarchy;
 			_activeSelf = value;
-			bool after = activeInHierarchy;
-			if (!before && after) Lifecycle.Activate(this);
-			else if (before && !after) Lifecycle.Deactivate(this);
+			WakeOrSleep(before);
+		}
+
+		// After a change that may have switched activeInHierarchy: wakes or deactivates the scripts of the branch.
+		internal void WakeOrSleep(bool wasActiveInHierarchy)
+		{
+			bool active = activeInHierarchy;
+			if (!wasActiveInHierarchy && active) Lifecycle.Activate(this);
+			else if (wasActiveInHierarchy && !active) Lifecycle.Deactivate(this);
 		}
 
 		#region Components
@@ -67,8 +67,7 @@ namespace UnityEngine
 		public Component AddComponent(Type componentType)
 		{
 			foreach (RequireComponent req in componentType.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (Type t in new Type[] { req.m_Type0, req.m_Type1, req.m_Type2 })
-					if (t != null && GetComponent(t) == null) AddComponent(t);
+				if (GetComponent(req.m_Type0) == null) AddComponent(req.m_Type0);
 			Component c = (Component)Activator.CreateInstance(componentType, true);
 			c._gameObject = this;
 			_components.Add(c);
@@ -92,7 +91,6 @@ namespace UnityEngine
 
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
 
-		public Component[] GetComponents(Type type) { return (Component[])Collect(type, false, true, false); }
 		public T[] GetComponents<T>() { return (T[])Collect(typeof(T), false, true, false); }
 
 		public Component GetComponentInChildren(Type type)
@@ -104,7 +102,6 @@ namespace UnityEngine
 		public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T)); }
 
 		public Component[] GetComponentsInChildren(Type type) { return (Component[])Collect(type, true, false, false); }
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive) { return (Component[])Collect(type, true, includeInactive, false); }
 		public T[] GetComponentsInChildren<T>() { return (T[])Collect(typeof(T), true, false, false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return (T[])Collect(typeof(T), true, includeInactive, false); }
 
@@ -130,13 +127,6 @@ namespace UnityEngine
 				child._gameObject.CollectInto(type, true, includeInactive, firstOnly, found);
 				if (firstOnly && found.Count > 0) return;
 			}
-		}
-
-		static Array ToArray(Type type, List<Component> found)
-		{
-			Array arr = Array.CreateInstance(type, found.Count);
-			for (int i = 0; i < found.Count; i++) arr.SetValue(found[i], i);
-			return arr;
 		}
 
 		#endregion

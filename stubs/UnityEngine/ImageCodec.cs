@@ -1,4 +1,4 @@
-// Stand-in of the Unity engine: the PNG and JPEG files behind Texture2D.EncodeToPNG/EncodeToJPG/LoadImage.
+// Stand-in of the Unity engine: the PNG and JPEG files behind Texture2D.EncodeToPNG/EncodeToJPG, and the PNG size that LoadImage reads back.
 using System.IO;
 using System.IO.Compression;
 
@@ -84,29 +84,13 @@ namespace UnityEngine
 			return s.ToArray();
 		}
 
-		// Reads the size of a PNG or JPEG image; false (size kept) for anything else.
+		// Reads the size of a PNG image (the game loads only PNG screenshots); false (size kept) for anything else.
 		internal static bool ReadSize(byte[] data, ref int width, ref int height)
 		{
-			if (data == null) return false;
-			if (data.Length >= 24 && data[0] == 137 && data[1] == 80 && data[2] == 78 && data[3] == 71)
-			{
-				width = BE(data, 16, 4);
-				height = BE(data, 20, 4);
-				return true;
-			}
-			if (data.Length < 4 || data[0] != 0xFF || data[1] != 0xD8) return false;
-			for (int i = 2; i + 9 < data.Length && data[i] == 0xFF;)
-			{
-				int m = data[i + 1];
-				if (m >= 0xC0 && m <= 0xCF && m != 0xC4 && m != 0xC8 && m != 0xCC)
-				{
-					height = BE(data, i + 5, 2);
-					width = BE(data, i + 7, 2);
-					return true;
-				}
-				i += 2 + BE(data, i + 2, 2);
-			}
-			return false;
+			if (data.Length < 24 || data[0] != 137 || data[1] != 80 || data[2] != 78 || data[3] != 71) return false;
+			width = BE(data, 16, 4);
+			height = BE(data, 20, 4);
+			return true;
 		}
 
 		static int BE(byte[] d, int at, int bytes)

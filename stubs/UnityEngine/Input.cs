@@ -1,4 +1,4 @@
-// Stand-in of the Unity engine: Input (fingers, keys and axes set by the host; the mouse is simulated from finger 0).
+// Stand-in of the Unity engine: Input (fingers and keys set by the host; the mouse is simulated from finger 0; there are no axes or buttons).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -11,7 +11,6 @@ namespace UnityEngine
 		static readonly HashSet<KeyCode> _keysNext = new HashSet<KeyCode>();
 		static readonly HashSet<KeyCode> _keys = new HashSet<KeyCode>();
 		static readonly HashSet<KeyCode> _keysBefore = new HashSet<KeyCode>();
-		static readonly Dictionary<string, float> _axes = new Dictionary<string, float>();
 		static Vector3 _mousePosition;
 
 		public static void SetFingers(params Vector2[] positions) { _fingersNext = (Vector2[])positions.Clone(); }
@@ -22,8 +21,6 @@ namespace UnityEngine
 			else _keysNext.Remove(key);
 		}
 
-		public static void SetAxis(string name, float value) { _axes[name] = value; }
-
 		internal static void BeginFrame()
 		{
 			List<Touch> touches = new List<Touch>();
@@ -31,7 +28,6 @@ namespace UnityEngine
 			{
 				Touch t = new Touch();
 				t.fingerId = i;
-				t.tapCount = 1;
 				t.deltaTime = Time.unscaledDeltaTime;
 				if (i >= _fingersNext.Length)
 				{
@@ -63,7 +59,6 @@ namespace UnityEngine
 			_keysNext.Clear();
 			_keys.Clear();
 			_keysBefore.Clear();
-			_axes.Clear();
 			_mousePosition = Vector3.zero;
 		}
 
@@ -74,21 +69,13 @@ namespace UnityEngine
 		public static bool mousePresent { get { return false; } }
 		public static Vector3 mousePosition { get { return _mousePosition; } }
 
-		static TouchPhase? Finger0 { get { return _touches.Length > 0 ? _touches[0].phase : (TouchPhase?)null; } }
-
 		public static bool GetMouseButton(int button) { return button == 0 && _fingers.Length > 0; }
-		public static bool GetMouseButtonDown(int button) { return button == 0 && Finger0 == TouchPhase.Began; }
-		public static bool GetMouseButtonUp(int button) { return button == 0 && Finger0 == TouchPhase.Ended; }
+		public static bool GetMouseButtonDown(int button) { return button == 0 && _touches.Length > 0 && _touches[0].phase == TouchPhase.Began; }
 
 		public static bool GetKey(KeyCode key) { return _keys.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return _keys.Contains(key) && !_keysBefore.Contains(key); }
 
-		public static float GetAxis(string axisName)
-		{
-			float v;
-			return _axes.TryGetValue(axisName, out v) ? v : 0f;
-		}
-
+		public static float GetAxis(string axisName) { return 0f; }
 		public static bool GetButtonDown(string buttonName) { return false; }
 	}
 }

@@ -1,14 +1,11 @@
-// Stand-in of the Unity engine: Joint (holds the connected body at the anchor).
+// Stand-in of the Unity engine: Joint (holds the connected body at the position of its own body).
 namespace UnityEngine
 {
 	public class Joint : Component
 	{
 		public Rigidbody connectedBody;
-		public Vector3 anchor;
-		public Vector3 connectedAnchor;
-		public bool autoConfigureConnectedAnchor = true;
 		public Vector3 axis = Vector3.right;
-		public bool enableCollision;
+		internal Vector3 _connectedAnchor;
 		internal bool _configured;
 	}
 }

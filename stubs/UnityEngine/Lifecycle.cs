@@ -83,7 +83,7 @@ namespace UnityEngine
 		internal static void Broadcast(string message)
 		{
 			foreach (MonoBehaviour mb in EngineHost._behaviours.ToArray())
-				if (mb._on && mb._started && !mb._destroyed && MessageCache.Find(mb.GetType(), message, 0) != null) mb.Call(message);
+				if (mb._on && mb._started && !mb._destroyed) mb.Call(message);
 		}
 	}
 }

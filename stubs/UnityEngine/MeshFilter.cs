@@ -8,12 +8,6 @@ namespace UnityEngine
 		internal Mesh _sharedMesh;
 		[NonSerialized] bool _instanced;
 
-		public Mesh sharedMesh
-		{
-			get { return _sharedMesh; }
-			set { _sharedMesh = value; _instanced = false; }
-		}
-
 		public Mesh mesh
 		{
 			get

@@ -32,14 +32,7 @@ namespace UnityEngine
 
 		public override int GetHashCode() { return _instanceId; }
 
-		public override bool Equals(object other)
-		{
-			Object o = other as Object;
-			if (o == null && other != null && !(other is Object)) return false;
-			return Compare(this, o);
-		}
-
-		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
+		public override bool Equals(object other) { return (other == null || other is Object) && Compare(this, other as Object); }
 
 		static bool Compare(Object a, Object b)
 		{
@@ -115,12 +108,18 @@ namespace UnityEngine
 				foreach (Component c in go._components)
 					if (type.IsInstanceOfType(c)) found.Add(c);
 			}
-			Array arr = Array.CreateInstance(type, found.Count);
-			for (int i = 0; i < found.Count; i++) arr.SetValue(found[i], i);
-			return (Object[])arr;
+			return (Object[])ToArray(type, found);
 		}
 
 		public static T[] FindObjectsOfType<T>() where T : Object { return (T[])FindObjectsOfType(typeof(T)); }
+
+		// An array of the given element type holding the objects found.
+		internal static Array ToArray<T>(Type type, List<T> found)
+		{
+			Array arr = Array.CreateInstance(type, found.Count);
+			for (int i = 0; i < found.Count; i++) arr.SetValue(found[i], i);
+			return arr;
+		}
 
 		#endregion
 	}

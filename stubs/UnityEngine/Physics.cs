@@ -5,7 +5,6 @@ namespace UnityEngine
 {
 	public static class Physics
 	{
-		public const int IgnoreRaycastLayer = 4;
 		public const int DefaultRaycastLayers = -5;
 		public const int AllLayers = -1;
 
@@ -44,17 +43,6 @@ namespace UnityEngine
 
 		public static RaycastHit[] RaycastAll(Ray ray, float maxDistance) { return Cast(ray, 0f, maxDistance, DefaultRaycastLayers); }
 		public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask) { return Cast(ray, 0f, maxDistance, layerMask); }
-
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-		{
-			hitInfo = new RaycastHit();
-			RaycastHit[] hits = Cast(ray, 0f, maxDistance, layerMask);
-			foreach (RaycastHit h in hits)
-				if (hitInfo.collider == null || h.distance < hitInfo.distance) hitInfo = h;
-			return hits.Length > 0;
-		}
-
 		public static RaycastHit[] SphereCastAll(Ray ray, float radius) { return Cast(ray, radius, Mathf.Infinity, DefaultRaycastLayers); }
-		public static RaycastHit[] SphereCastAll(Ray ray, float radius, float maxDistance, int layerMask) { return Cast(ray, radius, maxDistance, layerMask); }
 	}
 }

@@ -20,9 +20,11 @@ namespace UnityEngine
 			internal Collider a, b;
 			internal Rigidbody bodyA, bodyB;
 			internal bool trigger;
-			internal Vector2 normal, point;
-			internal float z;
+			internal Vector2 normal;
 		}
+
+		// Unity's defaults of Rigidbody.angularDrag and maxAngularVelocity.
+		const float AngularDrag = 0.05f, MaxAngularVelocity = 7f;
 
 		static Dictionary<long, Contact> _touching = new Dictionary<long, Contact>();
 
@@ -104,12 +106,8 @@ namespace UnityEngine
 				Vector3 v = rb.velocity + rb._acceleration * dt + rb._velocityChange + (rb.useGravity ? Physics.gravity * dt : Vector3.zero);
 				rb._acceleration = rb._velocityChange = Vector3.zero;
 				if (rb.isKinematic) continue;
-				RigidbodyConstraints f = rb.constraints;
 				v *= Mathf.Clamp01(1f - rb.drag * dt);
-				if ((f & RigidbodyConstraints.FreezePositionX) != 0) v.x = 0f;
-				if ((f & RigidbodyConstraints.FreezePositionY) != 0) v.y = 0f;
-				if ((f & RigidbodyConstraints.FreezePositionZ) != 0) v.z = 0f;
-				float w = (f & RigidbodyConstraints.FreezeRotationZ) != 0 ? 0f : Mathf.Clamp(rb.angularVelocity.z * Mathf.Clamp01(1f - rb.angularDrag * dt), -rb.maxAngularVelocity, rb.maxAngularVelocity);
+				float w = Mathf.Clamp(rb.angularVelocity.z * Mathf.Clamp01(1f - AngularDrag * dt), -MaxAngularVelocity, MaxAngularVelocity);
 				rb.velocity = v;
 				rb.angularVelocity = new Vector3(0f, 0f, w);
 			}
@@ -131,38 +129,36 @@ namespace UnityEngine
 		static Vector2 Perp(Vector2 r, float w) { return new Vector2(-r.y * w, r.x * w); }
 		static float Cross(Vector2 a, Vector2 b) { return a.x * b.y - a.y * b.x; }
 
+		// The anchor is the origin of the joint's own body, so only the connected body turns about it.
 		static void SolveJoint(Joint j)
 		{
 			Rigidbody a = j.GetComponent<Rigidbody>(), b = j.connectedBody;
 			if (a == null || b != null && !b._gameObject.activeInHierarchy) return;
-			Vector3 pa = a.transform.TransformPoint(j.anchor);
+			Vector3 pa = a.transform.position;
 			if (!j._configured)
 			{
-				if (j.autoConfigureConnectedAnchor) j.connectedAnchor = b != null ? b.transform.InverseTransformPoint(pa) : pa;
+				j._connectedAnchor = b != null ? b.transform.InverseTransformPoint(pa) : pa;
 				j._configured = true;
 			}
-			Vector3 pb = b != null ? b.transform.TransformPoint(j.connectedAnchor) : j.connectedAnchor;
+			Vector3 pb = b != null ? b.transform.TransformPoint(j._connectedAnchor) : j._connectedAnchor;
 			float wa = Dynamic(a) ? 1f / a.mass : 0f, wb = Dynamic(b) ? 1f / b.mass : 0f;
 			if (wa + wb <= 0f) return;
-			float ia = wa > 0f && (a.constraints & RigidbodyConstraints.FreezeRotationZ) == 0 ? 1f / Inertia(a) : 0f;
-			float ib = wb > 0f && (b.constraints & RigidbodyConstraints.FreezeRotationZ) == 0 ? 1f / Inertia(b) : 0f;
-			Vector2 ra = (Vector2)(pa - a.transform.position), rb = b != null ? (Vector2)(pb - b.transform.position) : Vector2.zero;
-			float k11 = wa + wb + ia * ra.y * ra.y + ib * rb.y * rb.y;
-			float k12 = -ia * ra.x * ra.y - ib * rb.x * rb.y;
-			float k22 = wa + wb + ia * ra.x * ra.x + ib * rb.x * rb.x;
+			float ib = wb > 0f ? 1f / Inertia(b) : 0f;
+			Vector2 rb = b != null ? (Vector2)(pb - b.transform.position) : Vector2.zero;
+			float k11 = wa + wb + ib * rb.y * rb.y;
+			float k12 = -ib * rb.x * rb.y;
+			float k22 = wa + wb + ib * rb.x * rb.x;
 			float det = k11 * k22 - k12 * k12;
 			if (Math.Abs(det) < 1E-12f) return;
 			Vector2 err = (Vector2)(pb - pa);
 			Vector2 p = new Vector2((k22 * err.x - k12 * err.y) / det, (k11 * err.y - k12 * err.x) / det);
-			Vector2 va = (Vector2)a.velocity + Perp(ra, a.angularVelocity.z);
 			Vector2 vb = b != null ? (Vector2)b.velocity + Perp(rb, b.angularVelocity.z) : Vector2.zero;
-			Vector2 dv = vb - va;
+			Vector2 dv = vb - (Vector2)a.velocity;
 			Vector2 pv = new Vector2((k22 * dv.x - k12 * dv.y) / det, (k11 * dv.y - k12 * dv.x) / det);
 			if (wa > 0f)
 			{
-				MoveBody(a, p * wa, ia * Cross(ra, p));
+				MoveBody(a, p * wa, 0f);
 				a.velocity += (Vector3)(pv * wa);
-				a.angularVelocity += new Vector3(0f, 0f, ia * Cross(ra, pv));
 			}
 			if (wb > 0f)
 			{
@@ -175,8 +171,8 @@ namespace UnityEngine
 		static bool Jointed(Rigidbody a, Rigidbody b)
 		{
 			if (a == null || b == null) return false;
-			foreach (Joint j in a.GetComponents<Joint>()) if (j.connectedBody == b && !j.enableCollision) return true;
-			foreach (Joint j in b.GetComponents<Joint>()) if (j.connectedBody == a && !j.enableCollision) return true;
+			foreach (Joint j in a.GetComponents<Joint>()) if (j.connectedBody == b) return true;
+			foreach (Joint j in b.GetComponents<Joint>()) if (j.connectedBody == a) return true;
 			return false;
 		}
 
@@ -236,13 +232,12 @@ namespace UnityEngine
 					bool trigger = a.collider.isTrigger || b.collider.isTrigger;
 					if (trigger ? a.body == null && b.body == null : !Dynamic(a.body) && !Dynamic(b.body)) continue;
 					if (!trigger && Jointed(a.body, b.body)) continue;
-					if (!a.collider.Live || !b.collider.Live) continue;
 					a = MakeShape(a.collider);
 					b = MakeShape(b.collider);
-					Vector2 n, p;
+					Vector2 n;
 					float depth;
-					if (!Touch(a, b, out n, out depth, out p)) continue;
-					Contact contact = new Contact { a = a.collider, b = b.collider, bodyA = a.body, bodyB = b.body, trigger = trigger, normal = n, point = p, z = (Math.Max(a.zMin, b.zMin) + Math.Min(a.zMax, b.zMax)) / 2f };
+					if (!Touch(a, b, out n, out depth)) continue;
+					Contact contact = new Contact { a = a.collider, b = b.collider, bodyA = a.body, bodyB = b.body, trigger = trigger, normal = n };
 					touching[Key(a.collider, b.collider)] = contact;
 					if (!trigger) Resolve(contact, depth);
 				}
@@ -269,20 +264,20 @@ namespace UnityEngine
 			if (wb > 0f) rb.velocity += (Vector3)(c.normal * (j * wb));
 		}
 
-		static bool Touch(Shape a, Shape b, out Vector2 n, out float depth, out Vector2 p)
+		static bool Touch(Shape a, Shape b, out Vector2 n, out float depth)
 		{
-			if (!a.box && !b.box) return CapsuleCapsule(a, b, out n, out depth, out p);
-			if (!a.box) return CapsuleBox(a, b, out n, out depth, out p);
+			if (!a.box && !b.box) return CapsuleCapsule(a, b, out n, out depth);
+			if (!a.box) return CapsuleBox(a, b, out n, out depth);
 			if (!b.box)
 			{
-				bool hit = CapsuleBox(b, a, out n, out depth, out p);
+				bool hit = CapsuleBox(b, a, out n, out depth);
 				n = -n;
 				return hit;
 			}
-			return BoxBox(a, b, out n, out depth, out p);
+			return BoxBox(a, b, out n, out depth);
 		}
 
-		static bool CapsuleCapsule(Shape a, Shape b, out Vector2 n, out float depth, out Vector2 p)
+		static bool CapsuleCapsule(Shape a, Shape b, out Vector2 n, out float depth)
 		{
 			Vector2 pa, pb;
 			ClosestSegmentSegment(a.a, a.b, b.a, b.b, out pa, out pb);
@@ -290,12 +285,10 @@ namespace UnityEngine
 			float dist = d.magnitude;
 			depth = a.r + b.r - dist;
 			n = dist > 1E-06f ? d / dist : Vector2.up;
-			p = pa + n * a.r;
 			return depth > 0f;
 		}
 
 		static Vector2 Local(Shape box, Vector2 p) { Vector2 d = p - box.c; return new Vector2(Vector2.Dot(d, box.u), Vector2.Dot(d, box.v)); }
-		static Vector2 World(Shape box, Vector2 l) { return box.c + box.u * l.x + box.v * l.y; }
 
 		static float SignedDistance(Shape box, Vector2 p)
 		{
@@ -305,9 +298,9 @@ namespace UnityEngine
 			return new Vector2(Math.Max(dx, 0f), Math.Max(dy, 0f)).magnitude;
 		}
 
-		static bool CapsuleBox(Shape cap, Shape box, out Vector2 n, out float depth, out Vector2 p)
+		static bool CapsuleBox(Shape cap, Shape box, out Vector2 n, out float depth)
 		{
-			List<Vector2> candidates = new List<Vector2> { cap.a, cap.b, ClosestOnSegment(cap.a, cap.b, box.c) };
+			List<Vector2> candidates = new List<Vector2> { cap.a, cap.b, Collider.ClosestOnSegment(cap.a, cap.b, box.c) };
 			Vector2[] corners = Corners(box);
 			for (int i = 0; i < 4; i++)
 			{
@@ -325,19 +318,16 @@ namespace UnityEngine
 				float dist = d.magnitude;
 				depth = cap.r - dist;
 				nl = d / dist;
-				p = World(box, q);
 			}
 			else if (box.h.x - Math.Abs(l.x) < box.h.y - Math.Abs(l.y))
 			{
 				nl = new Vector2(-Mathf.Sign(l.x), 0f);
 				depth = cap.r + box.h.x - Math.Abs(l.x);
-				p = World(box, new Vector2(Mathf.Sign(l.x) * box.h.x, l.y));
 			}
 			else
 			{
 				nl = new Vector2(0f, -Mathf.Sign(l.y));
 				depth = cap.r + box.h.y - Math.Abs(l.y);
-				p = World(box, new Vector2(l.x, Mathf.Sign(l.y) * box.h.y));
 			}
 			n = box.u * nl.x + box.v * nl.y;
 			return depth > 0f;
@@ -349,11 +339,10 @@ namespace UnityEngine
 			return new Vector2[] { box.c - x - y, box.c + x - y, box.c + x + y, box.c - x + y };
 		}
 
-		static bool BoxBox(Shape a, Shape b, out Vector2 n, out float depth, out Vector2 p)
+		static bool BoxBox(Shape a, Shape b, out Vector2 n, out float depth)
 		{
 			n = Vector2.up;
 			depth = float.MaxValue;
-			p = (a.c + b.c) / 2f;
 			Vector2 d = b.c - a.c;
 			foreach (Vector2 axis in new Vector2[] { a.u, a.v, b.u, b.v })
 			{
@@ -363,19 +352,7 @@ namespace UnityEngine
 				if (overlap <= 0f) return false;
 				if (overlap < depth) { depth = overlap; n = dist < 0f ? -axis : axis; }
 			}
-			Vector2 sum = Vector2.zero;
-			int count = 0;
-			foreach (Vector2 c in Corners(a)) if (SignedDistance(b, c) <= 0f) { sum += c; count++; }
-			foreach (Vector2 c in Corners(b)) if (SignedDistance(a, c) <= 0f) { sum += c; count++; }
-			if (count > 0) p = sum / count;
 			return true;
-		}
-
-		static Vector2 ClosestOnSegment(Vector2 a, Vector2 b, Vector2 p)
-		{
-			Vector2 ab = b - a;
-			float l = ab.sqrMagnitude;
-			return l < 1E-12f ? a : a + ab * Mathf.Clamp01(Vector2.Dot(p - a, ab) / l);
 		}
 
 		static void ClosestSegmentSegment(Vector2 p1, Vector2 q1, Vector2 p2, Vector2 q2, out Vector2 c1, out Vector2 c2)
@@ -413,30 +390,23 @@ namespace UnityEngine
 			{
 				Contact c = pair.Value;
 				string phase = before.ContainsKey(pair.Key) ? "Stay" : "Enter";
-				Notify(c, c.a, c.b, phase, -1f);
-				Notify(c, c.b, c.a, phase, 1f);
+				Notify(c, c.a, c.b, phase);
+				Notify(c, c.b, c.a, phase);
 			}
 			foreach (KeyValuePair<long, Contact> pair in before)
 			{
 				if (touching.ContainsKey(pair.Key)) continue;
 				Contact c = pair.Value;
-				Notify(c, c.a, c.b, "Exit", -1f);
-				Notify(c, c.b, c.a, "Exit", 1f);
+				Notify(c, c.a, c.b, "Exit");
+				Notify(c, c.b, c.a, "Exit");
 			}
 		}
 
-		static void Notify(Contact c, Collider self, Collider other, string phase, float normalSign)
+		static void Notify(Contact c, Collider self, Collider other, string phase)
 		{
 			if (!self || !other) return;
-			object arg = other;
 			string message = c.trigger ? "OnTrigger" + phase : "OnCollision" + phase;
-			if (!c.trigger)
-			{
-				Rigidbody rs = self.attachedRigidbody, ro = other.attachedRigidbody;
-				Vector3 vs = rs != null ? rs.velocity : Vector3.zero, vo = ro != null ? ro.velocity : Vector3.zero;
-				ContactPoint point = new ContactPoint { point = new Vector3(c.point.x, c.point.y, c.z), normal = (Vector3)(c.normal * normalSign), thisCollider = self, otherCollider = other };
-				arg = new Collision { collider = other, contacts = new ContactPoint[] { point }, relativeVelocity = vo - vs };
-			}
+			object arg = c.trigger ? (object)other : new Collision { collider = other };
 			GameObject go = self.gameObject;
 			Rigidbody body = self.attachedRigidbody;
 			Deliver(go, message, arg);

@@ -5,8 +5,6 @@ namespace UnityEngine
 	{
 		static readonly System.Random _random = new System.Random();
 
-		public static float value { get { return (float)_random.NextDouble(); } }
-		public static float Range(float min, float max) { return min + (float)_random.NextDouble() * (max - min); }
 		public static int Range(int min, int max) { return max <= min ? min : _random.Next(min, max); }
 	}
 }

@@ -3,8 +3,6 @@ namespace UnityEngine
 {
 	public enum RenderingPath
 	{
-		VertexLit = 0,
-		Forward = 1,
-		DeferredShading = 3
+		Forward = 1
 	}
 }

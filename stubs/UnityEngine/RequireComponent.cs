@@ -1,4 +1,4 @@
-// Stand-in of the Unity engine: RequireComponent attribute (AddComponent adds the required components first).
+// Stand-in of the Unity engine: RequireComponent attribute (AddComponent adds the required component first).
 using System;
 
 namespace UnityEngine
@@ -7,16 +7,7 @@ namespace UnityEngine
 	public sealed class RequireComponent : Attribute
 	{
 		public Type m_Type0;
-		public Type m_Type1;
-		public Type m_Type2;
 
 		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
-		public RequireComponent(Type requiredComponent, Type requiredComponent2) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; }
-		public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3)
-		{
-			m_Type0 = requiredComponent;
-			m_Type1 = requiredComponent2;
-			m_Type2 = requiredComponent3;
-		}
 	}
 }

@@ -3,8 +3,6 @@ namespace UnityEngine
 {
 	public struct Resolution
 	{
-		public int width { get; set; }
-		public int height { get; set; }
 		public int refreshRate { get; set; }
 	}
 }

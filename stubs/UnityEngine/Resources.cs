@@ -6,20 +6,16 @@ namespace UnityEngine
 {
 	public static class Resources
 	{
-		public static Object Load(string path) { return Load(path, typeof(TextAsset)); }
-
-		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
-
-		public static Object Load(string path, Type systemTypeInstance)
+		public static T Load<T>(string path) where T : Object
 		{
 			string full = Path.Combine(AppContext.BaseDirectory, "Resources", path), dir = Path.GetDirectoryName(full);
-			if (!systemTypeInstance.IsAssignableFrom(typeof(TextAsset)) || !Directory.Exists(dir)) return null;
+			if (!typeof(T).IsAssignableFrom(typeof(TextAsset)) || !Directory.Exists(dir)) return null;
 			string[] files = Directory.GetFiles(dir, Path.GetFileName(full) + ".*");
 			if (files.Length == 0) return null;
 			Array.Sort(files, StringComparer.Ordinal);
 			TextAsset asset = new TextAsset(File.ReadAllBytes(files[0]));
 			asset.name = Path.GetFileName(path);
-			return asset;
+			return asset as T;
 		}
 	}
 }

@@ -7,8 +7,7 @@ namespace UnityEngine
 	{
 		readonly byte[] _bytes;
 
-		public TextAsset(string text) { _bytes = Encoding.UTF8.GetBytes(text ?? ""); }
-		public TextAsset(byte[] bytes) { _bytes = bytes ?? new byte[0]; }
+		public TextAsset(byte[] bytes) { _bytes = bytes; }
 
 		public string text
 		{
@@ -20,7 +19,5 @@ namespace UnityEngine
 		}
 
 		public byte[] bytes { get { return (byte[])_bytes.Clone(); } }
-
-		public override string ToString() { return text; }
 	}
 }

@@ -15,7 +15,6 @@ namespace UnityEngine
 		public void Apply() { }
 
 		public byte[] EncodeToPNG() { return ImageCodec.EncodePng(_width, _height); }
-		public byte[] EncodeToJPG() { return ImageCodec.EncodeJpeg(_width, _height); }
 		public byte[] EncodeToJPG(int quality) { return ImageCodec.EncodeJpeg(_width, _height); }
 
 		public bool LoadImage(byte[] data) { return ImageCodec.ReadSize(data, ref _width, ref _height); }

@@ -11,11 +11,10 @@ namespace UnityEngine
 		static float _unscaledDeltaTime;
 		static int _frameCount;
 		static float _timeScale = 1f;
-		static float _fixedDeltaTime = 0.02f;
 
 		public static float time { get { return (float)(_inFixedStep ? _fixedTime : _time); } }
-		public static float deltaTime { get { return _inFixedStep ? _fixedDeltaTime : _deltaTime; } }
-		public static float fixedDeltaTime { get { return _fixedDeltaTime; } set { _fixedDeltaTime = value; } }
+		public static float deltaTime { get { return _inFixedStep ? fixedDeltaTime : _deltaTime; } }
+		public static float fixedDeltaTime { get { return 0.02f; } }
 		public static float unscaledDeltaTime { get { return _unscaledDeltaTime; } }
 		public static float realtimeSinceStartup { get { return (float)_unscaledTime; } }
 		public static int frameCount { get { return _frameCount; } }
@@ -36,7 +35,6 @@ namespace UnityEngine
 			_deltaTime = _unscaledDeltaTime = 0f;
 			_frameCount = 0;
 			_timeScale = 1f;
-			_fixedDeltaTime = 0.02f;
 			_inFixedStep = false;
 		}
 	}

@@ -12,12 +12,9 @@ namespace UnityEngine
 		[NonSerialized] internal Transform _parent;
 		[NonSerialized] internal readonly List<Transform> _children = new List<Transform>();
 
-		protected Transform() { }
-
 		#region Pose
 
 		public Vector3 localPosition { get { return _localPosition; } set { _localPosition = value; } }
-		public Quaternion localRotation { get { return _localRotation; } set { _localRotation = Quaternion.Normalize(value); } }
 		public Vector3 localScale { get { return _localScale; } set { _localScale = value; } }
 
 		public Vector3 position
@@ -34,9 +31,8 @@ namespace UnityEngine
 
 		public Vector3 lossyScale { get { return _parent != null ? Vector3.Scale(_parent.lossyScale, _localScale) : _localScale; } }
 
-		public Vector3 right { get { return rotation * Vector3.right; } set { rotation = Quaternion.FromToRotation(Vector3.right, value); } }
-		public Vector3 up { get { return rotation * Vector3.up; } set { rotation = Quaternion.FromToRotation(Vector3.up, value); } }
-		public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
+		public Vector3 right { get { return rotation * Vector3.right; } }
+		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
 		public Vector3 TransformPoint(Vector3 position)
 		{
@@ -50,53 +46,36 @@ namespace UnityEngine
 			return Unscale(Quaternion.Inverse(_localRotation) * (position - _localPosition), _localScale);
 		}
 
-		public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
-
 		internal static Vector3 Unscale(Vector3 v, Vector3 s)
 		{
 			return new Vector3(s.x != 0f ? v.x / s.x : 0f, s.y != 0f ? v.y / s.y : 0f, s.z != 0f ? v.z / s.z : 0f);
 		}
 
-		public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
+		// Moves along the transform's own axes.
+		public void Translate(Vector3 translation) { position += rotation * translation; }
 
-		public void Translate(Vector3 translation, Space relativeTo)
-		{
-			position += relativeTo == Space.Self ? TransformDirection(translation) : translation;
-		}
-
-		public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
-		public void LookAt(Vector3 worldPosition, Vector3 worldUp) { rotation = Quaternion.LookRotation(worldPosition - position, worldUp); }
-		public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
+		public void LookAt(Vector3 worldPosition) { rotation = Quaternion.LookRotation(worldPosition - position, Vector3.up); }
 
 		#endregion
 
 		#region Hierarchy
 
+		// The world pose stays; the object wakes or sleeps if its activity in the hierarchy changes.
 		public Transform parent
 		{
 			get { return _parent; }
-			set { SetParent(value, true); }
-		}
-
-		public void SetParent(Transform parent) { SetParent(parent, true); }
-
-		public void SetParent(Transform parent, bool worldPositionStays)
-		{
-			if (ReferenceEquals(parent, _parent)) return;
-			Vector3 pos = position, scale = lossyScale;
-			Quaternion rot = rotation;
-			bool before = _gameObject.activeInHierarchy;
-			SetParentRaw(parent);
-			if (worldPositionStays)
+			set
 			{
+				if (ReferenceEquals(value, _parent)) return;
+				Vector3 pos = position, scale = lossyScale;
+				Quaternion rot = rotation;
+				bool before = _gameObject.activeInHierarchy;
+				SetParentRaw(value);
 				position = pos;
 				rotation = rot;
-				_localScale = parent != null ? Unscale(scale, parent.lossyScale) : scale;
+				_localScale = value != null ? Unscale(scale, value.lossyScale) : scale;
+				_gameObject.WakeOrSleep(before);
 			}
-			bool after = _gameObject.activeInHierarchy;
-			if (!before && after) Lifecycle.Activate(_gameObject);
-			else if (before && !after) Lifecycle.Deactivate(_gameObject);
 		}
 
 		internal void SetParentRaw(Transform parent)

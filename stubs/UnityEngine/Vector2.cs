@@ -1,5 +1,6 @@
 // Stand-in of the Unity engine: Vector2.
 using System;
+using System.Globalization;
 
 namespace UnityEngine
 {
@@ -11,7 +12,6 @@ namespace UnityEngine
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 
 		public static Vector2 zero { get { return new Vector2(0f, 0f); } }
-		public static Vector2 one { get { return new Vector2(1f, 1f); } }
 		public static Vector2 right { get { return new Vector2(1f, 0f); } }
 		public static Vector2 up { get { return new Vector2(0f, 1f); } }
 
@@ -56,6 +56,6 @@ namespace UnityEngine
 
 		public override bool Equals(object other) { return other is Vector2 && x.Equals(((Vector2)other).x) && y.Equals(((Vector2)other).y); }
 		public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2); }
-		public override string ToString() { return "(" + Vec.F(x) + ", " + Vec.F(y) + ")"; }
+		public override string ToString() { return "(" + x.ToString("F1", CultureInfo.InvariantCulture) + ", " + y.ToString("F1", CultureInfo.InvariantCulture) + ")"; }
 	}
 }
