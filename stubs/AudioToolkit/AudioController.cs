@@ -17,10 +17,9 @@ public static class AudioController
 
 	public static AudioObject Play(string audioID, Transform parent)
 	{
-		AudioObject audioObject;
-		if (_playing.TryGetValue(audioID, out audioObject) && audioObject && audioObject.IsPlaying())
+		if (IsPlaying(audioID))
 		{
-			return audioObject;
+			return _playing[audioID];
 		}
 		var go = new GameObject("AudioObject " + audioID);
 		if (parent != null)
@@ -28,7 +27,7 @@ public static class AudioController
 			go.transform.parent = parent;
 			go.transform.localPosition = Vector3.zero;
 		}
-		audioObject = go.AddComponent<AudioObject>();
+		AudioObject audioObject = go.AddComponent<AudioObject>();
 		audioObject.audioID = audioID;
 		_playing[audioID] = audioObject;
 		return audioObject;

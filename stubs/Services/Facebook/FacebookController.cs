@@ -12,8 +12,7 @@ public static class FacebookController
 	public static void PostImage(byte[] jpeg, string message, Action<string, object> callback, Action onFail)
 	{
 		postRequests.Add(message);
-		var authorizer = SingletonMonoBehaviour<FacebookAuthorizerController>.DoesInstanceExist()
-			? SingletonMonoBehaviour<FacebookAuthorizerController>.Instance : null;
+		var authorizer = SingletonMonoBehaviour<FacebookAuthorizerController>.Instance;
 		if (authorizer == null || authorizer.disabled || !authorizer.isLoggedIn)
 		{
 			Debug.Log("Facebook: image post not sent, the player is not logged in");

@@ -3,13 +3,7 @@ namespace TordeRel.GamersNetwork
 {
 	public class Achievement
 	{
-		public readonly string id;
 		public string title;
 		public float percentCompleted;
-
-		public Achievement(string id)
-		{
-			this.id = id;
-		}
 	}
 }

@@ -28,7 +28,7 @@ namespace TordeRel.GamersNetwork
 			Achievement achievement;
 			if (!Instance._achievements.TryGetValue(achievementID, out achievement))
 			{
-				achievement = new Achievement(achievementID);
+				achievement = new Achievement();
 				Instance._achievements.Add(achievementID, achievement);
 			}
 			return achievement;

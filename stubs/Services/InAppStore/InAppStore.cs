@@ -1,7 +1,7 @@
 // Stand-in for the platform billing service (App Store / Google Play in-app purchases) behind TordeRel.InAppStore.
-// Nobody pays here: every purchase fails (OnProductPurchase_Failed), or is cancelled (OnProductPurchase_Cancelled) when
-// unpaidPurchasesAreCancelled is set. Only a test's own call to LetNextPurchaseSucceedForTest() makes the next purchase
-// succeed (OnProductPurchase_Success). Purchase requests and product-info refreshes are recorded and logged.
+// The store is reachable, but nobody pays here: every purchase fails (OnProductPurchase_Failed). Only a test's own call to
+// LetNextPurchaseSucceedForTest() makes the next purchase succeed (OnProductPurchase_Success). Purchase requests and
+// product-info refreshes are recorded and logged.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -12,21 +12,18 @@ namespace TordeRel.InAppStore
 	{
 		public static event Action<InAppStoreProduct, InAppStorePurchaseInfo> OnProductPurchase_Success;
 		public static event Action<InAppStoreProduct, string> OnProductPurchase_Failed;
+		/// <summary>Never raised: nobody cancels a purchase here.</summary>
 		public static event Action<InAppStoreProduct> OnProductPurchase_Cancelled;
 
-		/// <summary>Whether the store can be reached (a test may set false for "no internet").</summary>
-		public bool accessible = true;
-		/// <summary>How an unpaid purchase ends: cancelled by the player (true) or failed (false).</summary>
-		public bool unpaidPurchasesAreCancelled;
 		public List<string> purchaseRequests = new List<string>();
 		public int productInfoUpdates;
 
-		private readonly InAppStoreImplementationFeatures _features = new InAppStoreImplementationFeatures(true);
+		private readonly InAppStoreImplementationFeatures _features = new InAppStoreImplementationFeatures();
 		private bool _nextPurchaseSucceedsForTest;
 
 		public bool IsAccessible()
 		{
-			return accessible;
+			return true;
 		}
 
 		/// <summary>The features of the billing back end; null while there is no store object.</summary>
@@ -51,12 +48,6 @@ namespace TordeRel.InAppStore
 				_nextPurchaseSucceedsForTest = false;
 				Debug.Log("InAppStore: purchase of " + productId + " succeeded (test)");
 				if (OnProductPurchase_Success != null) OnProductPurchase_Success(product, new InAppStorePurchaseInfo());
-				return;
-			}
-			if (unpaidPurchasesAreCancelled)
-			{
-				Debug.Log("InAppStore: purchase of " + productId + " cancelled");
-				if (OnProductPurchase_Cancelled != null) OnProductPurchase_Cancelled(product);
 				return;
 			}
 			const string error = "payment not made";

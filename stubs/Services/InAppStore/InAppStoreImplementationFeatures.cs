@@ -3,11 +3,6 @@ namespace TordeRel.InAppStore
 {
 	public class InAppStoreImplementationFeatures
 	{
-		public readonly bool automaticallyRestoresTransactions;
-
-		public InAppStoreImplementationFeatures(bool automaticallyRestoresTransactions)
-		{
-			this.automaticallyRestoresTransactions = automaticallyRestoresTransactions;
-		}
+		public readonly bool automaticallyRestoresTransactions = true;
 	}
 }

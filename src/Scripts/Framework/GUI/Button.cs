@@ -61,7 +61,7 @@ public abstract class Button : PointableWidget
 	{
 		_UpdateVisualFeedback();
 		if (!_isEnabled) return;
-		ButtonHandler handler = _FindHandler();
+		ButtonHandler handler = ObsoleteGameObjectHelper.FindFirstInAncestors<ButtonHandler>(gameObject);
 		if (handler != null) handler.OnButtonEntered(this);
 	}
 
@@ -69,7 +69,7 @@ public abstract class Button : PointableWidget
 	{
 		_UpdateVisualFeedback();
 		if (!_isEnabled) return;
-		ButtonHandler handler = _FindHandler();
+		ButtonHandler handler = ObsoleteGameObjectHelper.FindFirstInAncestors<ButtonHandler>(gameObject);
 		if (handler != null) handler.OnButtonExited(this);
 	}
 
@@ -90,7 +90,7 @@ public abstract class Button : PointableWidget
 		{
 			SetToggledOn(!_isToggledOn);
 		}
-		ButtonHandler handler = _FindHandler();
+		ButtonHandler handler = ObsoleteGameObjectHelper.FindFirstInAncestors<ButtonHandler>(gameObject);
 		if (handler != null)
 		{
 			handler.OnButtonPressed(this);
@@ -99,15 +99,5 @@ public abstract class Button : PointableWidget
 		{
 			Debug.LogWarning(name + ": no ButtonHandler above this button");
 		}
-	}
-
-	private ButtonHandler _FindHandler()
-	{
-		for (Transform t = transform; t != null; t = t.parent)
-		{
-			ButtonHandler handler = t.GetComponent<ButtonHandler>();
-			if (handler != null) return handler;
-		}
-		return null;
 	}
 }

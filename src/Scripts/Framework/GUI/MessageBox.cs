@@ -8,13 +8,7 @@ public class MessageBox : MonoBehaviour
 	{
 		set
 		{
-			if (textMesh == null)
-			{
-				textMesh = GetComponentInChildren<tk2dTextMesh>();
-			}
-			string pages = value.Replace("|", "\n\n");
-			LocalizedLabel label = textMesh.GetComponent<LocalizedLabel>();
-			textMesh.text = label != null ? label.GetFormattedText(pages) : pages;
+			textMesh.text = value.Replace("|", "\n\n");
 			textMesh.Commit();
 		}
 	}

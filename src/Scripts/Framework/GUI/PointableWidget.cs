@@ -2,8 +2,6 @@ using UnityEngine;
 
 public class PointableWidget : Widget
 {
-	private const int _mouseId = -1;
-
 	private Camera _guiCamera;
 	private int _pointerId;
 	private bool _isPointerDown;
@@ -31,45 +29,25 @@ public class PointableWidget : Widget
 	{
 		if (_isPointerDown)
 		{
-			_isPointerDown = false;
-			_SetPointerOver(false);
+			_ReleasePointer();
 		}
 	}
 
 	protected virtual void Update()
 	{
-		if (Input.touchCount > 0)
+		bool isTrackedPointerPresent = false;
+		for (int i = 0; i < Input.touchCount; ++i)
 		{
-			bool isTrackedPointerPresent = false;
-			for (int i = 0; i < Input.touchCount; ++i)
+			Touch touch = Input.GetTouch(i);
+			_HandlePointer(touch.fingerId, touch.position, touch.phase);
+			if (touch.fingerId == _pointerId)
 			{
-				Touch touch = Input.GetTouch(i);
-				_HandlePointer(touch.fingerId, touch.position, touch.phase);
-				if (touch.fingerId == _pointerId)
-				{
-					isTrackedPointerPresent = true;
-				}
-			}
-			if (_isPointerDown && !isTrackedPointerPresent)
-			{
-				_HandlePointer(_pointerId, Vector2.zero, TouchPhase.Canceled);
+				isTrackedPointerPresent = true;
 			}
 		}
-		else if (Input.GetMouseButtonDown(0))
+		if (_isPointerDown && !isTrackedPointerPresent)
 		{
-			_HandlePointer(_mouseId, Input.mousePosition, TouchPhase.Began);
-		}
-		else if (Input.GetMouseButtonUp(0))
-		{
-			_HandlePointer(_mouseId, Input.mousePosition, TouchPhase.Ended);
-		}
-		else if (Input.GetMouseButton(0))
-		{
-			_HandlePointer(_mouseId, Input.mousePosition, TouchPhase.Moved);
-		}
-		else if (_isPointerDown)
-		{
-			_HandlePointer(_pointerId, Vector2.zero, TouchPhase.Canceled);
+			_ReleasePointer();
 		}
 	}
 
@@ -82,7 +60,6 @@ public class PointableWidget : Widget
 				_isPointerDown = true;
 				_pointerId = id;
 				_SetPointerOver(true);
-				OnPointerDown();
 			}
 			return;
 		}
@@ -92,15 +69,13 @@ public class PointableWidget : Widget
 		}
 		if (phase == TouchPhase.Canceled)
 		{
-			_isPointerDown = false;
-			_SetPointerOver(false);
+			_ReleasePointer();
 			return;
 		}
 		bool isOver = _IsOver(position);
 		if (phase == TouchPhase.Ended)
 		{
-			_isPointerDown = false;
-			_SetPointerOver(false);
+			_ReleasePointer();
 			if (isOver)
 			{
 				OnPointerUpInside();
@@ -108,6 +83,12 @@ public class PointableWidget : Widget
 			return;
 		}
 		_SetPointerOver(isOver);
+	}
+
+	private void _ReleasePointer()
+	{
+		_isPointerDown = false;
+		_SetPointerOver(false);
 	}
 
 	private void _SetPointerOver(bool isOver)
@@ -148,7 +129,6 @@ public class PointableWidget : Widget
 		get { return _isPointerOver; }
 	}
 
-	protected virtual void OnPointerDown() {}
 	protected virtual void OnPointerEnter() {}
 	protected virtual void OnPointerExit() {}
 	protected virtual void OnPointerUpInside() {}
