@@ -46,7 +46,7 @@ public abstract class BridgeConstructionElement : MonoBehaviour
 
 	protected void _InitConstructionElement()
 	{
-		if ((bool)_rigidbody && !bridgeController.isSimulationRunning)
+		if (!bridgeController.isSimulationRunning)
 		{
 			EnableRigidbody(false, false);
 		}

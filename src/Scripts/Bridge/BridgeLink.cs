@@ -1,3 +1,5 @@
+using BridgeConstructor;
+using TordeRel.Math;
 using UnityEngine;
 
 public class BridgeLink : BridgeConstructionElement
@@ -17,8 +19,6 @@ public class BridgeLink : BridgeConstructionElement
 	private bool _isValid;
 
 	private bool _isBroken;
-
-	private bool _jointsDetached;
 
 	private float _force;
 
@@ -144,10 +144,7 @@ public class BridgeLink : BridgeConstructionElement
 
 	public bool Approximates(BridgeLinkSaveData data)
 	{
-		Vector2 p0 = _joints[0].GetOriginalPos();
-		Vector2 p1 = _joints[1].GetOriginalPos();
-		return (BridgeController.AreJointPositionsTheSame(p0, data.posFrom) && BridgeController.AreJointPositionsTheSame(p1, data.posTo))
-			|| (BridgeController.AreJointPositionsTheSame(p0, data.posTo) && BridgeController.AreJointPositionsTheSame(p1, data.posFrom));
+		return BridgeLinkSaveDataComparer.HaveSameEnds(_joints[0].GetOriginalPos(), _joints[1].GetOriginalPos(), data.posFrom, data.posTo);
 	}
 
 	public bool DoesOverlap(Vector2 from, Vector2 to)
@@ -159,8 +156,7 @@ public class BridgeLink : BridgeConstructionElement
 		{
 			return false;
 		}
-		if ((BridgeController.AreJointPositionsTheSame(p0, from) && BridgeController.AreJointPositionsTheSame(p1, to))
-			|| (BridgeController.AreJointPositionsTheSame(p0, to) && BridgeController.AreJointPositionsTheSame(p1, from)))
+		if (BridgeLinkSaveDataComparer.HaveSameEnds(p0, p1, from, to))
 		{
 			return true;
 		}
@@ -173,9 +169,7 @@ public class BridgeLink : BridgeConstructionElement
 		{
 			return false;
 		}
-		Vector2 ab = b - a;
-		float t = Mathf.Clamp01(Vector2.Dot(p - a, ab) / ab.sqrMagnitude);
-		return Vector2.Distance(p, a + ab * t) <= bridgeController.MinOverlappingLinkJointDistance;
+		return Vector2Helper.DistanceFromLineSegment(a, b, p) <= bridgeController.MinOverlappingLinkJointDistance;
 	}
 
 	public void PhysicsUpdate()
@@ -240,11 +234,6 @@ public class BridgeLink : BridgeConstructionElement
 
 	public void DetachJoints()
 	{
-		if (_jointsDetached)
-		{
-			return;
-		}
-		_jointsDetached = true;
 		foreach (BridgeJoint joint in _joints)
 		{
 			if (joint != null)
@@ -289,8 +278,8 @@ public class BridgeLink : BridgeConstructionElement
 		{
 			return;
 		}
-		Vector2 p0 = _joints[0].GetCurrentPos();
-		Vector2 lengthVector = _joints[1].GetCurrentPos() - p0;
+		Vector2 p0 = GetJointPosition(0);
+		Vector2 lengthVector = GetLengthVector();
 		Vector2 wheelPos = BridgeController.CoordPlane(wheel.transform.position);
 		float t = (lengthVector.sqrMagnitude > 0f) ? Mathf.Clamp01(Vector2.Dot(wheelPos - p0, lengthVector) / lengthVector.sqrMagnitude) : 0.5f;
 		Vector3 load = BridgeController.CoordWorld(bridgeController.GetGravityAcceleration() * wheel.GetVehicleGameMassPerWheel());
@@ -322,11 +311,14 @@ public class BridgeLink : BridgeConstructionElement
 
 	private void _FollowJoints()
 	{
-		Vector3 from = _joints[0].transform.position;
-		Vector3 to = _joints[1].transform.position;
+		_PlaceAtLinkDepth(_transform, _joints[0].transform.position, _joints[1].transform.position);
+	}
+
+	private void _PlaceAtLinkDepth(Transform t, Vector3 from, Vector3 to)
+	{
 		from.z = _z;
 		to.z = _z;
-		PlaceBetween(_transform, from, to);
+		PlaceBetween(t, from, to);
 	}
 
 	private void _BuildConcreteParts(Vector2 p0, Vector2 p1)
@@ -349,11 +341,7 @@ public class BridgeLink : BridgeConstructionElement
 		}
 		GameObject part = (GameObject)Instantiate(prefab);
 		part.transform.parent = _transform;
-		Vector3 from = BridgeController.CoordWorld(new Vector2(x, yFrom));
-		Vector3 to = BridgeController.CoordWorld(new Vector2(x, yTo));
-		from.z = _z;
-		to.z = _z;
-		PlaceBetween(part.transform, from, to);
+		_PlaceAtLinkDepth(part.transform, BridgeController.CoordWorld(new Vector2(x, yFrom)), BridgeController.CoordWorld(new Vector2(x, yTo)));
 		return part;
 	}
 
@@ -399,13 +387,8 @@ public class BridgeLink : BridgeConstructionElement
 		}
 		Mesh mesh = _meshFilter.mesh;
 		BridgeLinkVertexData vertexData = bridgeController.GetLinkVertexData(LinkType, IsTrack, mesh.vertices);
-		if (vertexData == null)
-		{
-			return;
-		}
-		Color min = bridgeController.stressColorMin;
-		Color max = bridgeController.stressColorMax;
-		Color color = new Color(min.r + (max.r - min.r) * stress, min.g + (max.g - min.g) * stress, min.b + (max.b - min.b) * stress, bridgeController.stressColorAlpha.Evaluate(stress));
+		Color color = Color.Lerp(bridgeController.stressColorMin, bridgeController.stressColorMax, stress);
+		color.a = bridgeController.stressColorAlpha.Evaluate(stress);
 		for (int i = 0; i < vertexData.color.Length; i++)
 		{
 			vertexData.color[i] = color;

@@ -32,7 +32,6 @@ public static class BridgeSerializer
 		}
 		catch (Exception)
 		{
-			data = null;
 			return false;
 		}
 		isHintBridge = data.isHintBridge;

@@ -50,11 +50,7 @@ public class Checkpoint : MonoBehaviour
 
 	private void OnTriggerEnter(Collider other)
 	{
-		Vehicle vehicle = null;
-		for (Transform t = other.transform; t != null && vehicle == null; t = t.parent)
-		{
-			vehicle = t.GetComponent<Vehicle>();
-		}
+		Vehicle vehicle = ObsoleteGameObjectHelper.FindFirstInAncestors<Vehicle>(other.gameObject);
 		if (_isPassed || vehicle == null || !_Counts(vehicle) || !_reachedBy.Add(vehicle))
 		{
 			return;

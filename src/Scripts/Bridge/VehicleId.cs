@@ -1,6 +1,5 @@
 public enum VehicleId
 {
-	None = 0,
 	Car = 1,
 	DYNAMIC = Car,
 	Truck = 2,

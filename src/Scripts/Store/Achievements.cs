@@ -25,38 +25,27 @@ public class Achievements : SingletonMonoBehaviour<Achievements>
 	public BridgeAchievement LevelPostedOnSocialMedia = new BridgeAchievement("LevelPostedOnSocialMedia");
 
 	/// <summary>
-	/// The land achievements of the default world's and the first DLC's regions, by region.
+	/// The default world's and the first DLC's regions have land achievements.
 	/// </summary>
-	public BridgeAchievement[] carLandAchievements = _CreateLandAchievements("CarLand");
-	public BridgeAchievement[] truckLandAchievements = _CreateLandAchievements("TruckLand");
-	public BridgeAchievement[] juggernautLandAchievements = _CreateLandAchievements("JuggernautLand");
+	private const int _landAchievementRegionCount = 8;
 
-	private static BridgeAchievement[] _CreateLandAchievements(string kind)
+	private static BridgeAchievement _GetLandAchievement(int region, string kind)
 	{
-		var achievements = new BridgeAchievement[8];
-		for (int region = 0; region < achievements.Length; ++region) {
-			achievements[region] = new BridgeAchievement("Region" + region + kind);
-		}
-		return achievements;
-	}
-
-	private static BridgeAchievement _GetRegionAchievement(BridgeAchievement[] achievements, int region)
-	{
-		return (region >= 0 && region < achievements.Length) ? achievements[region] : null;
+		return (region >= 0 && region < _landAchievementRegionCount) ? new BridgeAchievement("Region" + region + kind) : null;
 	}
 
 	public BridgeAchievement GetCarLandAchievement(int region)
 	{
-		return _GetRegionAchievement(carLandAchievements, region);
+		return _GetLandAchievement(region, "CarLand");
 	}
 
 	public BridgeAchievement GetTruckLandAchievement(int region)
 	{
-		return _GetRegionAchievement(truckLandAchievements, region);
+		return _GetLandAchievement(region, "TruckLand");
 	}
 
 	public BridgeAchievement GetJuggernautLandAchievement(int region)
 	{
-		return _GetRegionAchievement(juggernautLandAchievements, region);
+		return _GetLandAchievement(region, "JuggernautLand");
 	}
 }

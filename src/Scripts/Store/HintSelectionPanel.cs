@@ -70,9 +70,14 @@ namespace TordeRel
 			_UpdateTakeHintButton();
 		}
 
+		private bool _CanTakeHint()
+		{
+			return _hint != null && PlayerProfile.Instance.ingameCredits >= hintCost;
+		}
+
 		private void _UpdateTakeHintButton()
 		{
-			bool canTake = _hint != null && PlayerProfile.Instance.ingameCredits >= hintCost;
+			bool canTake = _CanTakeHint();
 			if (takeHintButton.isEnabled != canTake) {
 				takeHintButton.isEnabled = canTake;
 			}
@@ -97,7 +102,7 @@ namespace TordeRel
 
 		private void _TakeHint()
 		{
-			if (_hint == null || PlayerProfile.Instance.ingameCredits < hintCost) {
+			if (!_CanTakeHint()) {
 				return;
 			}
 

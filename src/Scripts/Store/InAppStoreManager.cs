@@ -21,31 +21,20 @@ public class InAppStoreManager : SingletonMonoBehaviour<InAppStoreManager>
 	public static bool inAppStoreEnabled = true;
 	public static bool inAppCoinPurchasesEnabled = true;
 
+	/// <summary>
+	/// Never raised: the credits per package do not change here.
+	/// </summary>
 	public event Action CreditsPerPackageChanged;
 
 	public int freeBuildModeCostPerLevel = 5;
 
-	[SerializeField]
-	private int _creditsPerDlc1SmallCreditsPackage = 20;
-	[SerializeField]
-	private int _creditsPerDlc1LargeCreditsPackage = 60;
-
-	public int creditsPerDlc1SmallCreditsPackage {
-		get { return _creditsPerDlc1SmallCreditsPackage; }
-		set { _creditsPerDlc1SmallCreditsPackage = value; _FireCreditsPerPackageChanged(); }
-	}
-
-	public int creditsPerDlc1LargeCreditsPackage {
-		get { return _creditsPerDlc1LargeCreditsPackage; }
-		set { _creditsPerDlc1LargeCreditsPackage = value; _FireCreditsPerPackageChanged(); }
-	}
+	public int creditsPerDlc1SmallCreditsPackage = 20;
+	public int creditsPerDlc1LargeCreditsPackage = 60;
 
 	#region MonoBehaviour
 	protected override void Awake()
 	{
 		base.Awake();
-		// the purchase of the whole game's free build mode is known only from the store
-		freeBuildModeUnlocked = false;
 		InAppStore.OnProductPurchase_Success += _OnProductPurchaseSuccess;
 	}
 
@@ -75,9 +64,8 @@ public class InAppStoreManager : SingletonMonoBehaviour<InAppStoreManager>
 			return;
 		}
 
-		PlayerProfile.AddIngameCredits(-cost);
 		levelProfile.freeBuildModeUnlocked.Set(1);
-		playerProfile.SaveProfile();
+		PlayerProfile.AddIngameCredits(-cost);
 		Debug.Log("Free build mode of the level unlocked for " + cost + " credits, credits left: " + playerProfile.ingameCredits);
 
 		_NotifyFreeBuildModeUnlocked(Ingame.Instance.messageFreeBuildModeUnlocked);
@@ -104,13 +92,6 @@ public class InAppStoreManager : SingletonMonoBehaviour<InAppStoreManager>
 		}
 		DisableInAppStoreMenu();
 		Ingame.Instance.ShowMessageBox(message);
-	}
-
-	private void _FireCreditsPerPackageChanged()
-	{
-		if (CreditsPerPackageChanged != null) {
-			CreditsPerPackageChanged();
-		}
 	}
 
 	private void _OnProductPurchaseSuccess(InAppStoreProduct product, InAppStorePurchaseInfo info)

@@ -13,13 +13,10 @@ public class Leaderboards : SingletonMonoBehaviour<Leaderboards>
 		public string leaderboardID;
 	}
 
-	public string regionLeaderboardIDPrefix = "Region";
-	public string regionLeaderboardIDSuffix = "Score";
-
 	public Leaderboard GetRegionLevelLeaderboard(int region)
 	{
 		var leaderboard = new Leaderboard();
-		leaderboard.leaderboardID = regionLeaderboardIDPrefix + region + regionLeaderboardIDSuffix;
+		leaderboard.leaderboardID = "Region" + region + "Score";
 		return leaderboard;
 	}
 }
