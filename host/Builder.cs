@@ -60,7 +60,7 @@ namespace Host
 
 		public static Component Add(GameObject go, Type type)
 		{
-			Component component = go.GetComponent(type) ?? go.AddComponent(type);
+			Component component = go.AddComponent(type);
 			Fill(component, 0);
 			return component;
 		}
@@ -94,11 +94,11 @@ namespace Host
 			return button;
 		}
 
-		public static tk2dTextMesh Label(string name, Transform parent, float x, float y, string text = "", string key = null)
+		public static tk2dTextMesh Label(string name, Transform parent, float x, float y, string key = null)
 		{
 			GameObject go = Gui(name, parent, x, y, typeof(MeshRenderer), typeof(tk2dTextMesh));
 			tk2dTextMesh mesh = go.GetComponent<tk2dTextMesh>();
-			mesh.text = text;
+			mesh.text = "";
 			if (key != null)
 			{
 				Add<LocalizedLabel>(go).key = key;
@@ -121,13 +121,19 @@ namespace Host
 			return camera;
 		}
 
+		// a GUI object whose contents sit at the GUI depth
+		public static GameObject Branch(string name, Transform parent, params Type[] components)
+		{
+			GameObject go = Gui(name, parent, 0f, 0f, components);
+			go.transform.localPosition = new Vector3(0f, 0f, GuiZ);
+			return go;
+		}
+
 		// the scene root of a menu screen: its GUI camera and a root for the GUI contents at GuiZ
 		public static GameObject Menu(string name, params Type[] components)
 		{
 			GuiCamera(null);
-			GameObject root = Gui(name, null, 0f, 0f, components);
-			root.transform.position = new Vector3(0f, 0f, GuiZ);
-			return root;
+			return Branch(name, null, components);
 		}
 
 		public static void Set(object target, string field, object value)
@@ -138,12 +144,6 @@ namespace Host
 				if (f != null)
 				{
 					f.SetValue(target, value);
-					return;
-				}
-				PropertyInfo p = t.GetProperty(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-				if (p != null && p.CanWrite)
-				{
-					p.SetValue(target, value);
 					return;
 				}
 			}

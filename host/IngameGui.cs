@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using OldFingerGestures;
 using TordeRel;
 using UnityEngine;
@@ -42,13 +41,11 @@ namespace Host
 			"halloweenworldCheckpointMissedMessage", "LC_Message_Halloweenworld_CheckpointMissed",
 			"halloweenworldHalloweenCartMessage", "LC_Message_Halloweenworld_HalloweenCartIntro",
 			"halloweenworldFlowerJointMessage", "LC_Message_Halloweenworld_FlowerJoint",
-			"juggernautTutorial.juggernautUnlocked", "LC_Message_Juggernaut",
 		};
 
 		public static GameObject Build(int region, int level)
 		{
 			GameObject root = GuiPrefab("Ingame", typeof(Ingame), typeof(DragGestureRecognizer));
-			root.transform.position = Vector3.zero;
 			Ingame ingame = root.GetComponent<Ingame>();
 			Camera camera = GuiCamera(root.transform);
 			ingame.GUICamera = ingame.mouseOverGUICamera = camera;
@@ -122,18 +119,13 @@ namespace Host
 			ingame.crosshairPrefab = GuiPrefab("Crosshair", typeof(MeshRenderer), typeof(Crosshair));
 			ingame.juggernautTutorial.creditsLabel = money.transform;
 			ingame.juggernautTutorial.highlightPrefab = GuiPrefab("Glow", typeof(MeshRenderer), typeof(Animation)).transform;
+			ingame.juggernautTutorial.juggernautUnlocked = Element("LC_Message_Juggernaut");
 			for (int i = 0; i < _messages.Length; i += 2)
 			{
-				object owner = ingame;
-				string[] path = _messages[i].Split('.');
-				for (int p = 0; p < path.Length - 1; ++p)
-				{
-					owner = owner.GetType().GetField(path[p]).GetValue(owner);
-				}
-				Set(owner, path[path.Length - 1], Element(_messages[i + 1]));
+				Set(ingame, _messages[i], Element(_messages[i + 1]));
 			}
 			ingame.tutorialPackages = new[] {
-				Package(0, 0, Element("LC_Tutorial_R0L0_1"), Element("LC_Tutorial_R0L0_2"), Element(null, "BuildTutorial"),
+				Package(0, 0, Element("LC_Tutorial_R0L0_1"), Element("LC_Tutorial_R0L0_2"), Element(null, customAction: "BuildTutorial"),
 					Element("LC_Tutorial_R0L0_3"), Element("LC_Tutorial_R0L0_4", TutorialElement.FoldoutAction.Hide)),
 				Package(0, 1, Element("LC_Tutorial_R0L1_1", TutorialElement.FoldoutAction.Show)),
 				Package(0, 2, Element("LC_Tutorial_R0L2_1")),
@@ -147,31 +139,16 @@ namespace Host
 			return dlc1 != null && (bool)Call(dlc1, "IsJuggernautEnabledInLevel", region, level);
 		}
 
-		static TutorialElement Element(string text, string customAction)
+		static TutorialElement Element(string text, TutorialElement.FoldoutAction foldout = TutorialElement.FoldoutAction.None, string customAction = null)
 		{
-			TutorialElement element = new TutorialElement { text = text, customActionId = customAction };
+			TutorialElement element = new TutorialElement { text = text, foldoutAction = foldout, customActionId = customAction };
 			Fill(element, 0);
-			return element;
-		}
-
-		static TutorialElement Element(string text, TutorialElement.FoldoutAction foldout = TutorialElement.FoldoutAction.None)
-		{
-			TutorialElement element = Element(text, (string)null);
-			element.foldoutAction = foldout;
 			return element;
 		}
 
 		static Ingame.TutorialPackage Package(int region, int level, params TutorialElement[] elements)
 		{
 			return new Ingame.TutorialPackage { region = region, level = level, tutorialElements = elements };
-		}
-
-		// a direct child of Ingame whose contents sit at the GUI depth
-		static GameObject Branch(string name, Transform root, params Type[] components)
-		{
-			GameObject go = Gui(name, root, 0f, 0f, components);
-			go.transform.localPosition = new Vector3(0f, 0f, GuiZ);
-			return go;
 		}
 
 		// a foldout panel at a screen edge: open at time 1 of its clip, slid outwards at time 0
@@ -200,7 +177,7 @@ namespace Host
 		static GameObject Dialog(string name, string key, Type handler, params string[] buttons)
 		{
 			GameObject dialog = GuiPrefab(name, handler);
-			tk2dTextMesh text = Label("Text", dialog.transform, 0f, 0.6f, "", key);
+			tk2dTextMesh text = Label("Text", dialog.transform, 0f, 0.6f, key);
 			MessageBox box = dialog.GetComponent<MessageBox>();
 			if (box != null)
 			{
@@ -235,7 +212,7 @@ namespace Host
 			score.facebookButton = Btn("FacebookButton", root, 0f, -2.5f, 1.4f);
 			score.nextButton = Btn("NextButton", root, 2f, -2.5f, 1.4f);
 			score.rateButton = Btn("BewertenButton", root, 0f, -1.5f, 1.4f).transform;
-			score.rateText = Label("RateText", root, 0f, -1f, "", "LC_Score_Rate").transform;
+			score.rateText = Label("RateText", root, 0f, -1f, "LC_Score_Rate").transform;
 			score.rateCloseButton = Btn("ReturnButton", root, 2f, -1.5f, 1.4f).transform;
 			score.facebookDialogPrefab = Dialog("FacebookDialog", null, typeof(FacebookBox), "CancelButton");
 		}
@@ -256,7 +233,7 @@ namespace Host
 			Btn("ReturnButton", selection, 0f, -2.5f, 1.4f);
 			Transform demo = Gui("DemoCoinsMessageView", menu.transform, 0f, 0f).transform;
 			handler.demoCoinsMessageView = demo.gameObject;
-			Label("Text", demo, 0f, 1f, "", "LC_InAppStore_DemoCoins");
+			Label("Text", demo, 0f, 1f, "LC_InAppStore_DemoCoins");
 			Btn("OKButton", demo, -1.5f, -1.5f, 1.4f);
 			Btn("OpenAppStoreButton", demo, 1.5f, -1.5f, 1.4f);
 			return menu;
@@ -269,7 +246,7 @@ namespace Host
 			handler.costLabel = Label("CostLabel", panel.transform, 0f, 3f);
 			handler.takeHintButton = Btn("TakeHintButton", panel.transform, 2f, -3f, 1.4f);
 			Btn("ReturnButton", panel.transform, -2f, -3f, 1.4f);
-			handler.jointPrefab = Prefab("HintJoint", Vector3.zero, typeof(MeshRenderer));
+			handler.jointPrefab = Prefab("HintJoint", Vector3.zero);
 			foreach (string kind in new[] { "Wood", "Steel", "Concrete", "Cable", "TrackWood", "TrackSteel" })
 			{
 				Set(handler, char.ToLower(kind[0]) + kind.Substring(1) + "LinkPrefab", Prefab("Hint" + kind, Vector3.zero, typeof(MeshRenderer), typeof(GhostlineUV)));

@@ -11,20 +11,6 @@ namespace Host
 	{
 		static readonly string[] _links = { "Wood", "Wood_noStrutting", "Steel", "Steel_noStrutting", "Cable", "Wood_Track", "Steel_Track" };
 
-		// the level info table's row: length (m = 2 plane units), then wood, steel, concrete, cable (non-empty: available)
-		public static string[] Info(int region, int level)
-		{
-			return new TabDelimitedTableReader(Resources.Load<TextAsset>("LevelInfo").text).GetRow(RegionLoader.GetGlobalLevelIndex(region, level));
-		}
-
-		// the grounded anchors of the near and far bank: x of (left, 0) and (right, 0)
-		public static void Span(int region, int level, out float left, out float right)
-		{
-			float span = float.Parse(Info(region, level)[0]) / 2f;
-			left = -Mathf.Floor(span / 2f);
-			right = left + span;
-		}
-
 		public static Vector3 W(float x, float y)
 		{
 			return BridgeController.CoordWorld(new Vector2(x, y));
@@ -32,9 +18,13 @@ namespace Host
 
 		public static void Build(int region, int level)
 		{
-			string[] info = Info(region, level);
-			float left, right;
-			Span(region, level, out left, out right);
+			LevelLoader loader = SingletonMonoBehaviour<LevelLoader>.Instance;
+			// the grounded anchors of the near and far bank, x of (left, 0) and (right, 0), from the level's length in the
+			// level info table (m = 2 plane units)
+			string[] info = new TabDelimitedTableReader(loader.levelInfoTable.text).GetRow(RegionLoader.GetGlobalLevelIndex(region, level));
+			float span = float.Parse(info[loader.levelInfoTableLengthColumn]) / 2f;
+			float left = -Mathf.Floor(span / 2f);
+			float right = left + span;
 
 			GameObject main = Go("Main Camera", null, W((left + right) / 2f, 3f) + new Vector3(0f, 0f, 50f), typeof(Camera));
 			main.tag = "MainCamera";
@@ -56,7 +46,7 @@ namespace Host
 			{
 				Add<FlowerJoint>(flower);
 			}
-			if (info[3].Length > 0)
+			if (loader.IsConcreteAvailable(region, level))
 			{
 				Anchor(Mathf.Round((left + right) / 2f), -6f, TrackBuildType.None).GetComponent<BridgeJoint>().ConcreteBase = true;
 			}
@@ -70,13 +60,13 @@ namespace Host
 			plane.GetComponent<BoxCollider>().size = new Vector3(plane.GetComponent<BoxCollider>().size.x, 40f, 0.1f);
 			Add<ConstructionPlane>(plane);
 			plane.tag = "HideInSimulation";
-			Go("CursorOnPlane", null, Vector3.zero, typeof(MeshRenderer));
+			Go("CursorOnPlane", null, Vector3.zero);
 			Go("LevelTop", null, W(0f, 14f), typeof(MeshRenderer));
 			Go("LevelBottom", null, W(0f, -10f), typeof(MeshRenderer));
 			GameObject water = Go("Water", null, Vector3.zero);
 			water.tag = "Water";
-			Go("Tile", water.transform, W(0f, -7f), typeof(MeshRenderer));
-			Go("tutorial_build", Go("Entities", null, Vector3.zero).transform, W(left + 2f, 1f), typeof(MeshRenderer));
+			Go("Tile", water.transform, W(0f, -7f));
+			Go("tutorial_build", Go("Entities", null, Vector3.zero).transform, W(left + 2f, 1f));
 
 			GameObject controller = Go("GameController", null, new Vector3(1000f, 0f, 0f),
 				typeof(BridgeController), typeof(GameInputController), typeof(LevelController), typeof(JointMover));
@@ -85,10 +75,10 @@ namespace Host
 			int budget = Mathf.RoundToInt(500f * (right - left));
 			Set(levelController, "MoneyTotalAvailable", budget);
 			Set(levelController, "MoneyTotalAvailableForJuggernaut", budget * 3 / 2);
-			levelController.isWoodAvailable = info[1].Length > 0;
-			levelController.isSteelAvailable = info[2].Length > 0;
-			levelController.isConcreteAvailable = info[3].Length > 0;
-			levelController.isCableAvailable = info[4].Length > 0;
+			levelController.isWoodAvailable = loader.IsWoodAvailable(region, level);
+			levelController.isSteelAvailable = loader.IsSteelAvailable(region, level);
+			levelController.isConcreteAvailable = loader.IsConcreteAvailable(region, level);
+			levelController.isCableAvailable = loader.IsCableAvailable(region, level);
 			levelController.isCrazyLevel = region == 4 && level == 7;
 		}
 
@@ -139,7 +129,7 @@ namespace Host
 
 		static GameObject Vehicle(string name, float length, float height, float speed)
 		{
-			GameObject body = Prefab(name, Vector3.zero, typeof(MeshRenderer), typeof(BoxCollider), typeof(Rigidbody), typeof(Vehicle), typeof(Explosion));
+			GameObject body = Prefab(name, Vector3.zero, typeof(BoxCollider), typeof(Rigidbody), typeof(Vehicle), typeof(Explosion));
 			body.GetComponent<BoxCollider>().size = new Vector3(length, height, 1.5f);
 			body.GetComponent<Rigidbody>().useGravity = false;
 			body.GetComponent<Vehicle>().Speed = speed;
@@ -189,7 +179,7 @@ namespace Host
 			foreach (string field in new[] { "checkpointVisualizationPrefab", "easterworldCheckpointVisualizationPrefab", "halloweenworldCheckpointVisualizationPrefab",
 				"finalCheckpointVisualizationPrefab", "checkpointReachedEffectPrefab", "checkpointPassedEffectPrefab" })
 			{
-				Set(bridge, field, Prefab(field, Vector3.zero, typeof(MeshRenderer)));
+				Set(bridge, field, Prefab(field, Vector3.zero));
 			}
 			GameObject popup = GuiPrefab("AchievementPopup");
 			Label("Text_AchievementTitle", popup.transform, 0f, 3f);

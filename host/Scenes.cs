@@ -47,14 +47,14 @@ namespace Host
 				case Entry: return BuildEntry;
 				case "StartMenu": return StartMenu;
 				case "MenuLoadingScreen":
-				case "LevelLoadingScreen": return () => Label("LoadingLabel", Menu(scene).transform, 0f, 0f, "", "LC_Loading");
+				case "LevelLoadingScreen": return () => Label("LoadingLabel", Menu(scene).transform, 0f, 0f, "LC_Loading");
 				case "WorldMap": return WorldMap;
 				case "ExitConfirmation": return () => Confirmation(scene, typeof(ExitConfirmationButtonHandler), "LC_Exit_Question");
 				case "RestartConfirmation": return () => Confirmation(scene, typeof(RestartConfirmationButtonHandler), "LC_Restart_Question");
 				case "DemoSplashScreen": return DemoSplash;
 				case "Dlc1SplashScreen": return Dlc1Splash;
-				case "Dlc2TrainsSplashScreen": return () => Label("Text", Menu(scene).transform, 0f, 0f, "", "LC_DLC2_Splash_Text");
-				case "UnlockCode": return () => Label("Text", Menu(scene).transform, 0f, 0f, "", "LC_UnlockCode_Title");
+				case "Dlc2TrainsSplashScreen": return () => Label("Text", Menu(scene).transform, 0f, 0f, "LC_DLC2_Splash_Text");
+				case "UnlockCode": return () => Label("Text", Menu(scene).transform, 0f, 0f, "LC_UnlockCode_Title");
 			}
 			return null;
 		}
@@ -65,7 +65,6 @@ namespace Host
 			BridgeConstructorApplication application = app.GetComponent<BridgeConstructorApplication>();
 			application.shopURL_currentOS = "https://store.invalid/bridge-constructor";
 			application.isStressButtonAvailable = true;
-			UnityEngine.Object.DontDestroyOnLoad(app);
 			foreach (string name in _singletons)
 			{
 				Go(name, app.transform, Vector3.zero, T(name));
@@ -78,13 +77,12 @@ namespace Host
 			{
 				Set(screenshots, "region" + r + "DefaultScreenshots", Enumerable.Repeat(blank, LevelLoader.levelCount).ToArray());
 			}
-			Go("Camera", null, new Vector3(0f, 0f, -10f), typeof(Camera));
 		}
 
 		static void StartMenu()
 		{
 			GameObject root = Menu("StartMenu");
-			Label("Title", root.transform, 0f, 2.5f, "", "LC_StartMenu_Title");
+			Label("Title", root.transform, 0f, 2.5f, "LC_StartMenu_Title");
 			GameObject unlockCode = Gui("UnlockCode", root.transform, 4.8f, 3.5f, typeof(OpenUnlockCodeGuiButtonHandler));
 			Set(unlockCode.GetComponent<OpenUnlockCodeGuiButtonHandler>(), "sceneName", "UnlockCode");
 			Gui("UnlockCodeButton", unlockCode.transform, 0f, 0f, typeof(BoxCollider), typeof(OpenUnlockCodeGuiButton)).GetComponent<BoxCollider>().size = new Vector3(0.5f, 0.5f, 0.2f);
@@ -94,12 +92,12 @@ namespace Host
 		static void WorldMap()
 		{
 			GameObject root = Menu("WorldMap");
-			Label("Title", root.transform, 0f, 3f, "", "LC_WorldMap_Title");
+			Label("Title", root.transform, 0f, 3f, "LC_WorldMap_Title");
 			GameObject dlc1 = Btn("Dlc1Button", root.transform, 3.5f, -3f, 1.5f).gameObject;
 			GameObject check = Gui("Check", dlc1.transform, 0f, 0f, typeof(MeshRenderer));
 			check.SetActive(false);
 			Dlc1Button dlc1Button = Add<Dlc1Button>(dlc1);
-			dlc1Button.getItNowText = Label("GetItNow", dlc1.transform, 0f, 0.4f, "", "LC_DLC1_GetItNow").gameObject;
+			dlc1Button.getItNowText = Label("GetItNow", dlc1.transform, 0f, 0.4f, "LC_DLC1_GetItNow").gameObject;
 			dlc1Button.checkImage = check;
 			Add<Animation>(dlc1);
 			Add<DisableIfDlc1SlopeManiaIsDisabled>(dlc1);
@@ -108,19 +106,26 @@ namespace Host
 		static void Confirmation(string scene, Type handler, string question)
 		{
 			GameObject root = Menu(scene, handler);
-			Label("Question", root.transform, 0f, 1f, "", question);
+			Label("Question", root.transform, 0f, 1f, question);
 			Btn("YesButton", root.transform, -1.5f, -1f);
 			Btn("NoButton", root.transform, 1.5f, -1f);
+		}
+
+		// a page of a splash screen: a text and one button under it
+		static Transform Page(string name, Transform root, string key, string button)
+		{
+			Transform page = Gui(name, root, 0f, 0f).transform;
+			Label("Text", page, 0f, 1f, key);
+			Btn(button, page, 0f, -2f);
+			return page;
 		}
 
 		static void DemoSplash()
 		{
 			DemoSplashScreenButtonHandler handler = Menu("DemoSplashScreen", typeof(DemoSplashScreenButtonHandler)).GetComponent<DemoSplashScreenButtonHandler>();
-			handler.screen1 = Gui("Screen1", handler.transform, 0f, 0f).transform;
-			Label("Text", handler.screen1, 0f, 1f, "", "LC_Demo_Splash_Text1");
-			Btn("WeiterButton", handler.screen1, 0f, -2f);
+			handler.screen1 = Page("Screen1", handler.transform, "LC_Demo_Splash_Text1", "WeiterButton");
 			handler.screen2 = Gui("Screen2", handler.transform, 0f, 0f).transform;
-			Label("Text", handler.screen2, 0f, 1.5f, "", "LC_Demo_Splash_Text2");
+			Label("Text", handler.screen2, 0f, 1.5f, "LC_Demo_Splash_Text2");
 			Btn("KaufenButton", handler.screen2, -1.5f, -2.5f);
 			Btn("SpäterButton", handler.screen2, 1.5f, -2.5f);
 		}
@@ -129,32 +134,24 @@ namespace Host
 		{
 			Dlc1SplashScreenButtonHandler handler = Menu("Dlc1SplashScreen", typeof(Dlc1SplashScreenButtonHandler)).GetComponent<Dlc1SplashScreenButtonHandler>();
 			Transform root = handler.transform;
-			handler.screen1 = Gui("Screen1", root, 0f, 0f).transform;
-			Label("Text", handler.screen1, 0f, 1f, "", "LC_DLC1_Splash_Text1");
-			Btn("WeiterButton", handler.screen1, 0f, -2f);
+			handler.screen1 = Page("Screen1", root, "LC_DLC1_Splash_Text1", "WeiterButton");
 			handler.screen2 = Gui("Screen2", root, 0f, 0f).transform;
 			handler.text2_2 = Label("Text2_2", handler.screen2, 0f, 1f);
 			Add<LocalizedLabel>(handler.text2_2.gameObject);
 			Btn("KaufenButton", handler.screen2, -1.5f, -2.5f);
 			Btn("SpäterButton", handler.screen2, 1.5f, -2.5f);
-			handler.bought = Gui("Bought", root, 0f, 0f).transform;
-			Label("Text", handler.bought, 0f, 1f, "", "LC_DLC1_Splash_Bought");
-			Btn("OKButton", handler.bought, 0f, -2f);
-			handler.failure = Gui("Failure", root, 0f, 0f).transform;
-			Label("Text", handler.failure, 0f, 1f, "", "LC_DLC1_Splash_Failure");
-			Btn("OKButton", handler.failure, 0f, -2f);
+			handler.bought = Page("Bought", root, "LC_DLC1_Splash_Bought", "OKButton");
+			handler.failure = Page("Failure", root, "LC_DLC1_Splash_Failure", "OKButton");
 			handler.errorLabel = Label("ErrorLabel", root, 0f, -3.3f);
 		}
 
 		static void Region(int region)
 		{
-			GameObject gui = Go("RegionGUI", null, Vector3.zero, typeof(RegionGUI));
-			gui.layer = GuiLayer;
+			GameObject gui = Gui("RegionGUI", null, 0f, 0f, typeof(RegionGUI));
 			RegionGUI regionGUI = gui.GetComponent<RegionGUI>();
 			regionGUI.regionMapAttachmentPoint = "Map/CenterCenter";
 			Camera camera = GuiCamera(gui.transform);
-			GameObject map = Gui("Map", gui.transform, 0f, 0f, typeof(RegionMapButtonHandler), typeof(ScreenEdgeLayout));
-			map.transform.localPosition = new Vector3(0f, 0f, GuiZ);
+			GameObject map = Branch("Map", gui.transform, typeof(RegionMapButtonHandler), typeof(ScreenEdgeLayout));
 			map.GetComponent<ScreenEdgeLayout>().GUICamera = camera;
 			RegionMapButtonHandler handler = map.GetComponent<RegionMapButtonHandler>();
 
@@ -196,7 +193,6 @@ namespace Host
 			linkPrefab.referenceLength = 1f;
 
 			GameObject map = GuiPrefab("RegionMap", typeof(ToggleButtonGroupHandler));
-			map.transform.position = Vector3.zero;
 			int count = LevelLoader.GetUsedLevelCountForRegion(region);
 			Transform previous = Gui("node_start", map.transform, -4f, 1.5f).transform;
 			for (int l = 0; l <= count; ++l)
@@ -225,10 +221,8 @@ namespace Host
 		public static GameObject SavegamePanel(string name, Type handlerType, string actionButton)
 		{
 			GameObject panel = GuiPrefab(name, handlerType);
-			panel.transform.position = Vector3.zero;
 			SavegameButtonHandler handler = (SavegameButtonHandler)panel.GetComponent(handlerType);
-			GameObject content = Gui("Panel", panel.transform, 0f, 0f);
-			content.transform.localPosition = new Vector3(0f, 0f, GuiZ);
+			GameObject content = Branch("Panel", panel.transform);
 			handler.slotButtonGroup = Gui("Slots", content.transform, 0f, 0f, typeof(ToggleButtonGroupHandler)).transform;
 			for (int i = 0; i < SavegameController.maxSavegames; ++i)
 			{

@@ -59,11 +59,6 @@ namespace Host
 			return _Capture(() => _Execute(command));
 		}
 
-		public static string Frames(int n)
-		{
-			return Run("frames " + n);
-		}
-
 		static string _Capture(Action action)
 		{
 			TextWriter console = Console.Out;
@@ -106,7 +101,7 @@ namespace Host
 					EngineHost.Frames(SettleFrames);
 					break;
 				case "click": _Click(rest); break;
-				case "tap": _Touch(_Plane(_F(a, 1), _F(a, 2)), 1); break;
+				case "tap": _Touch(_Plane(_F(a, 1), _F(a, 2))); break;
 				case "drag": _Drag(_F(a, 1), _F(a, 2), _F(a, 3), _F(a, 4), 0); break;
 				case "hold": _Drag(_F(a, 1), _F(a, 2), _F(a, 3), _F(a, 4), 20); break;
 				case "pinch": _Pinch(_F(a, 1)); break;
@@ -141,10 +136,10 @@ namespace Host
 			return new Vector2(p.x, p.y);
 		}
 
-		static void _Touch(Vector2 position, int frames)
+		static void _Touch(Vector2 position)
 		{
 			Input.SetFingers(position);
-			EngineHost.Frames(frames);
+			EngineHost.Frame();
 			Input.SetFingers();
 			EngineHost.Frames(1 + SettleFrames);
 		}
@@ -156,19 +151,15 @@ namespace Host
 			GameObject target = null;
 			foreach (GameObject go in EngineHost.AllGameObjects())
 			{
-				Collider collider = go.GetComponent<Collider>();
-				if (!go.activeInHierarchy || collider == null || !(go.name == name || _Path(go).EndsWith("/" + name))) continue;
-				Button button = go.GetComponent<Button>();
-				bool isLive = collider.enabled && (button == null || button.enabled && button.isEnabled);
-				if (target == null || isLive) target = go;
+				if (!go.activeInHierarchy || go.GetComponent<Collider>() == null || !(go.name == name || _Path(go).EndsWith("/" + name))) continue;
+				if (target == null || _TakesPresses(go)) target = go;
 			}
 			if (target == null)
 			{
 				Console.WriteLine("no clickable object: " + name);
 				return;
 			}
-			Button pressed = target.GetComponent<Button>();
-			if (!target.GetComponent<Collider>().enabled || pressed != null && !(pressed.enabled && pressed.isEnabled))
+			if (!_TakesPresses(target))
 			{
 				Console.WriteLine(name + " takes no presses now");
 			}
@@ -176,7 +167,15 @@ namespace Host
 			Camera camera = widget != null ? widget.guiCamera : null;
 			camera = camera ?? Camera.allCameras.FirstOrDefault(c => (c.cullingMask & (1 << target.layer)) != 0) ?? Camera.main;
 			Vector3 p = camera.WorldToScreenPoint(target.GetComponent<Collider>().bounds.center);
-			_Touch(new Vector2(p.x, p.y), 1);
+			_Touch(new Vector2(p.x, p.y));
+		}
+
+		// its collider (if any) and its button (if any) are enabled
+		static bool _TakesPresses(GameObject go)
+		{
+			Collider collider = go.GetComponent<Collider>();
+			Button button = go.GetComponent<Button>();
+			return (collider == null || collider.enabled) && (button == null || button.enabled && button.isEnabled);
 		}
 
 		static string _Path(GameObject go)
@@ -254,8 +253,7 @@ namespace Host
 					s.AppendLine("  " + go.name + ": " + text.text.Replace("\n", " | "));
 				}
 				Button button = go.GetComponent<Button>();
-				Collider collider = go.GetComponent<Collider>();
-				if (button != null && button.enabled && button.isEnabled && (collider == null || collider.enabled))
+				if (button != null && _TakesPresses(go))
 				{
 					buttons.Add(go.name + (button.IsToggledOn() ? "[on]" : ""));
 				}

@@ -5,8 +5,6 @@ namespace TordeRel
 	[AddComponentMenu("TordeRel/Bridge/Dlc/Dlc2Trains")]
 	public class Dlc2Trains : SingletonMonoBehaviour<Dlc2Trains>
 	{
-		bool isAcquired;
-
 		// levels of the first trains region from this one on need the purchase
 		public int firstLevelThatRequiresPurchase = 2;
 
@@ -22,14 +20,10 @@ namespace TordeRel
 		public BridgeLinkMaterialSet Wood_Materials_RailTrack_Batchable;
 		public BridgeLinkMaterialSet Steel_Materials_RailTrack_Batchable;
 
+		// no trains product is sold in this build, so the purchase is never made
 		public bool IsAcquired()
 		{
-			return isAcquired;
-		}
-
-		internal void SetAcquired()
-		{
-			isAcquired = true;
+			return false;
 		}
 
 		public bool IsCurrentRegionOfDlc2Trains()

@@ -6,7 +6,7 @@ using System.Text;
 [Serializable]
 public class PersistentProfile
 {
-	public enum World { Default, DLC1, Winterworld, Easterworld, DLC2Trains, Halloweenworld }
+	public enum World { Default, DLC1 }
 
 	public World currentWorld = World.Default;
 	public int ingameCredits;
