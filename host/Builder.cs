@@ -61,7 +61,7 @@ namespace Host
 		public static Component Add(GameObject go, Type type)
 		{
 			Component component = go.AddComponent(type);
-			Fill(component, 0);
+			EngineHost.Deserialize(component);
 			return component;
 		}
 
@@ -153,54 +153,6 @@ namespace Host
 		public static object Call(object target, string method, params object[] args)
 		{
 			return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(target, args);
-		}
-
-		// what Unity's deserialization gives a component: serialized class fields are never null, arrays and lists empty
-		public static void Fill(object target, int depth)
-		{
-			if (target == null || depth > 4) return;
-			for (Type t = target.GetType(); t != null && t.Assembly == _game; t = t.BaseType)
-			{
-				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-				{
-					if (f.IsInitOnly || f.IsNotSerialized || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)) continue;
-					object value = f.GetValue(target);
-					Type ft = f.FieldType;
-					if (ft.IsArray)
-					{
-						Array array = (Array)value ?? Array.CreateInstance(ft.GetElementType(), 0);
-						for (int i = 0; i < array.Length; ++i)
-						{
-							if (array.GetValue(i) == null && _IsSerializedClass(ft.GetElementType()))
-							{
-								array.SetValue(Activator.CreateInstance(ft.GetElementType()), i);
-							}
-							Fill(array.GetValue(i), depth + 1);
-						}
-						f.SetValue(target, array);
-					}
-					else if (value == null && ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(System.Collections.Generic.List<>))
-					{
-						f.SetValue(target, Activator.CreateInstance(ft));
-					}
-					else if (_IsSerializedClass(ft))
-					{
-						if (value == null)
-						{
-							value = Activator.CreateInstance(ft);
-							f.SetValue(target, value);
-						}
-						Fill(value, depth + 1);
-					}
-				}
-			}
-		}
-
-		static bool _IsSerializedClass(Type type)
-		{
-			return type.IsClass && !type.IsAbstract && type.Assembly == _game && type.IsSerializable
-				&& !typeof(UnityEngine.Object).IsAssignableFrom(type) && !typeof(Delegate).IsAssignableFrom(type)
-				&& type.GetConstructor(Type.EmptyTypes) != null;
 		}
 	}
 }

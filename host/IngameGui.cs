@@ -142,7 +142,7 @@ namespace Host
 		static TutorialElement Element(string text, TutorialElement.FoldoutAction foldout = TutorialElement.FoldoutAction.None, string customAction = null)
 		{
 			TutorialElement element = new TutorialElement { text = text, foldoutAction = foldout, customActionId = customAction };
-			Fill(element, 0);
+			EngineHost.Deserialize(element);
 			return element;
 		}
 

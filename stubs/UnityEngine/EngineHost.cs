@@ -38,6 +38,10 @@ namespace UnityEngine
 		// Every live GameObject, active or not.
 		public static GameObject[] AllGameObjects() { return _gameObjects.ToArray(); }
 
+		// What loading a scene or prefab gives a script or a [Serializable] object of it: its serialized fields as
+		// Unity deserializes them (class fields, strings, arrays and lists never null).
+		public static void Deserialize(object target) { Instantiator.Deserialize(target); }
+
 		// Loads a scene at once: destroys what is not DontDestroyOnLoad, builds the new objects, then wakes them.
 		public static void LoadScene(string name)
 		{

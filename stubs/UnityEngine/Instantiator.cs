@@ -29,6 +29,11 @@ namespace UnityEngine
 			return map[original];
 		}
 
+		internal static void Deserialize(object target)
+		{
+			CopyFields(target, target, target.GetType(), new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance), 0);
+		}
+
 		static GameObject CreateTree(GameObject source, Dictionary<Object, Object> map)
 		{
 			GameObject go = new GameObject(source.name, false);
