@@ -124,6 +124,8 @@ namespace Host
 			{
 				Set(ingame, _messages[i], Element(_messages[i + 1]));
 			}
+			// Ingame highlights the flower joint of these messages
+			ingame.easterworldFlowerJointMessage.highlightPrefabs = ingame.halloweenworldFlowerJointMessage.highlightPrefabs = new[] { ingame.juggernautTutorial.highlightPrefab };
 			ingame.tutorialPackages = new[] {
 				Package(0, 0, Element("LC_Tutorial_R0L0_1"), Element("LC_Tutorial_R0L0_2"), Element(null, customAction: "BuildTutorial"),
 					Element("LC_Tutorial_R0L0_3"), Element("LC_Tutorial_R0L0_4", TutorialElement.FoldoutAction.Hide)),

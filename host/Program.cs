@@ -14,6 +14,8 @@ namespace Host
 			{
 				Console.Write(Session.Run(line));
 			}
+			// the end of the input ends the game too
+			if (!Session.quit) Console.Write(Session.Run("quit"));
 			return 0;
 		}
 	}

@@ -7,7 +7,7 @@ using static Host.Builder;
 
 namespace Host
 {
-	// Builds each scene the game loads by name (EngineHost.sceneBuilder); see /work/notes/host-scenes.md.
+	// Builds each scene the game loads by name (EngineHost.sceneBuilder).
 	public static class Scenes
 	{
 		public const string Entry = "EntryScene";

@@ -114,7 +114,10 @@ namespace Host
 					break;
 				case "frames": EngineHost.Frames(int.Parse(a[1])); break;
 				case "screen": Console.Write(Screen()); break;
-				case "quit": quit = true; break;
+				case "quit":
+					quit = true;
+					EngineHost.Quit();
+					break;
 				default: Console.WriteLine("unknown command: " + a[0]); break;
 			}
 			if (EngineHost.quitRequested && !quit)

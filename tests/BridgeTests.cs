@@ -98,6 +98,10 @@ public class BridgeTests : GameTest
 		Assert.Contains("Wood (-5,3)-(-4,0)", moved);
 		Assert.Contains("Wood (-7,0)-(-5,3)", moved);
 		Assert.Equal(Links(built), Links(Run("click UndoButton", "frames 10", "screen")));
+		// a moved deck joint: the default world's rule makes no sloped road
+		Assert.Contains("Wood (-7,0)-(-4,-1)", Run("hold -4 0 -4 -1", "screen"));
+		// the fourth undo also reminds of the double tap
+		Assert.Equal(Links(built), Links(Run("click UndoButton", "frames 10", "click OKButton", "screen")));
 
 		Run("click ResetButton", "click ResetButton", "click NoButton");
 		Assert.Equal(Links(built), Links(Screen()));

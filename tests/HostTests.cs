@@ -55,10 +55,16 @@ public class HostTests : GameTest
 		Assert.DoesNotContain("OKButton", Run("load Region1Level0", "screen"));
 		Assert.Contains(Message("LC_Message_FineGrid"), Run("load Region1Level1", "screen"));
 		Run("click OKButton");
+		// the flower joint's message highlights the joint and closes
+		Assert.DoesNotContain("OKButton", Run("load Region9Level2", "click OKButton", "click OKButton", "screen"));
+		// a flag that only the profile's save on quitting keeps
+		Assert.Contains(Message("LC_Message_CrazyLevel"), Run("load Region4Level7", "screen"));
+		Run("quit");
 
 		Host.Session.Start(dataPath);
 		Assert.DoesNotContain("OKButton", Run("load Region1Level1", "screen"));
 		Assert.DoesNotContain("OKButton", Run("load Region0Level4", "screen"));
+		Assert.DoesNotContain("OKButton", Run("load Region4Level7", "screen"));
 	}
 
 	[Fact]
@@ -68,8 +74,11 @@ public class HostTests : GameTest
 		Run("load Region0Level3", "click OKButton", "drag -7 0 -3 0", "drag -3 0 1 0", "drag 1 0 5 0", "drag 5 0 7 0",
 			"click SimulateButton", "click CarsButton", "frames 400", "click EditButton");
 		Assert.DoesNotContain("OKButton", Screen());
-		Assert.Contains("BridgeBroke", Run("click SimulateButton", "click TrucksButton", "frames 450"));
+		Assert.Contains(Message("LC_Message_JuggernautUnlockDefaultWorld"), Run("click SimulateButton", "click JuggernautButton", "screen"));
+		Assert.Contains("BridgeBroke", Run("click OKButton", "click TrucksButton", "frames 450"));
 		Assert.Contains(Message("LC_Message_Hint"), Run("click EditButton", "screen"));
+		// a message shown in Edit returns to Edit, though the one before it returned to Simulate
+		Assert.Contains("state: Edit", Run("click OKButton", "screen"));
 
 		// a truss the trucks cross in Region5Level1 (-5..5); retry goes back to building
 		Run("load Region5Level1", "click OKButton", "drag -5 0 -1 0", "drag -1 0 1 0", "drag 1 0 5 0", "drag -5 0 -3 3", "drag -3 3 -1 0",

@@ -7,7 +7,7 @@ namespace UnityEngine
 		public static int targetFrameRate { get; set; }
 		public static string persistentDataPath { get { return EngineHost.persistentDataPath; } }
 
-		public static void Quit() { EngineHost.quitRequested = true; }
+		public static void Quit() { EngineHost.Quit(); }
 
 		public static void OpenURL(string url) { }
 	}

@@ -19,7 +19,7 @@ namespace UnityEngine
 		public static Func<string, bool> sceneBuilder;
 		// Raised after each scene load has taken effect, with the scene name.
 		public static event Action<string> sceneLoaded;
-		// Set by Application.Quit().
+		// Set by Quit().
 		public static bool quitRequested;
 
 		static string _persistentDataPath = DefaultDataPath();
@@ -96,6 +96,14 @@ namespace UnityEngine
 		public static void Frames(int n)
 		{
 			for (int i = 0; i < n; i++) Frame();
+		}
+
+		// The game ends (Application.Quit, or the host's own end): the scripts get OnApplicationQuit once.
+		public static void Quit()
+		{
+			if (quitRequested) return;
+			quitRequested = true;
+			Lifecycle.Broadcast("OnApplicationQuit");
 		}
 
 		// Destroys every object at once and puts time, input, preferences, physics and quality back to their defaults.

@@ -145,7 +145,8 @@ public class JointMover : MonoBehaviour
 		List<BridgeLinkSaveData> movedLinks = new List<BridgeLinkSaveData>();
 		foreach (BridgeLink link in links)
 		{
-			movedLinks.Add(new BridgeLinkSaveData(link.LinkType, endPosition, _GetOtherJoint(link).GetOriginalPos(), link.IsTrack ? BuildTrackMode.TRACK : BuildTrackMode.NONE));
+			// the level's rule decides at the new position whether a link is a road
+			movedLinks.Add(new BridgeLinkSaveData(link.LinkType, endPosition, _GetOtherJoint(link).GetOriginalPos(), BuildTrackMode.Normal));
 		}
 
 		bridgeController.StartUndoGroup();
