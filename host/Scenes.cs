@@ -32,6 +32,17 @@ namespace Host
 			return true;
 		}
 
+		// a DLC1 region or level, or a paid trains level, while its purchase is not made (the menus refuse them too)
+		public static bool IsUnpaid(string scene)
+		{
+			Match m = _regionOrLevel.Match(scene);
+			if (!m.Success) return false;
+			int region = int.Parse(m.Groups[1].Value);
+			if (RegionLoader.IsDlc1WorldRegion(region)) return !(bool)Call(UnityEngine.Object.FindObjectOfType(T("Dlc1")), "IsAcquired");
+			// the first trains region, as RegionMapButtonHandler checks it
+			return region == 10 && m.Groups[2].Success && int.Parse(m.Groups[2].Value) >= Dlc2Trains.Instance.firstLevelThatRequiresPurchase && !Dlc2Trains.Instance.IsAcquired();
+		}
+
 		public static bool Exists(string scene)
 		{
 			Match m = _regionOrLevel.Match(scene);
@@ -53,8 +64,8 @@ namespace Host
 				case "RestartConfirmation": return () => Confirmation(scene, typeof(RestartConfirmationButtonHandler), "LC_Restart_Question");
 				case "DemoSplashScreen": return DemoSplash;
 				case "Dlc1SplashScreen": return Dlc1Splash;
-				case "Dlc2TrainsSplashScreen": return () => Label("Text", Menu(scene).transform, 0f, 0f, "LC_DLC2_Splash_Text");
-				case "UnlockCode": return () => Label("Text", Menu(scene).transform, 0f, 0f, "LC_UnlockCode_Title");
+				case "Dlc2TrainsSplashScreen": return () => Page("Page", Menu(scene, typeof(Dlc2TrainsSplashScreenButtonHandler)).transform, "LC_DLC2_Splash_Text", "BackButton");
+				case "UnlockCode": return () => Page("Page", Menu(scene, typeof(TordeRel.UnlockCode.UnlockCodeButtonHandler)).transform, "LC_UnlockCode_Title", "ExitButton");
 			}
 			return null;
 		}
@@ -81,8 +92,11 @@ namespace Host
 
 		static void StartMenu()
 		{
-			GameObject root = Menu("StartMenu");
+			GameObject root = Menu("StartMenu", typeof(StartMenuButtonHandler));
 			Label("Title", root.transform, 0f, 2.5f, "LC_StartMenu_Title");
+			Btn("PlayButton", root.transform, 0f, 0.5f, 2f);
+			Btn("ResetButton", root.transform, -1.5f, -1.5f, 2f);
+			Btn("ExitButton", root.transform, 1.5f, -1.5f, 2f);
 			GameObject unlockCode = Gui("UnlockCode", root.transform, 4.8f, 3.5f, typeof(OpenUnlockCodeGuiButtonHandler));
 			Set(unlockCode.GetComponent<OpenUnlockCodeGuiButtonHandler>(), "sceneName", "UnlockCode");
 			Gui("UnlockCodeButton", unlockCode.transform, 0f, 0f, typeof(BoxCollider), typeof(OpenUnlockCodeGuiButton)).GetComponent<BoxCollider>().size = new Vector3(0.5f, 0.5f, 0.2f);
@@ -91,8 +105,13 @@ namespace Host
 
 		static void WorldMap()
 		{
-			GameObject root = Menu("WorldMap");
+			GameObject root = Menu("WorldMap", typeof(WorldMapButtonHandler));
 			Label("Title", root.transform, 0f, 3f, "LC_WorldMap_Title");
+			Btn("BackButton", root.transform, -4.5f, 3.3f);
+			for (int r = 0; r < RegionLoader.regionCount; ++r)
+			{
+				Btn("Region" + r + "Button", root.transform, -4.2f + 1.4f * (r % 7), r < 7 ? 1.2f : -0.8f, 1.2f, 0.8f);
+			}
 			GameObject dlc1 = Btn("Dlc1Button", root.transform, 3.5f, -3f, 1.5f).gameObject;
 			GameObject check = Gui("Check", dlc1.transform, 0f, 0f, typeof(MeshRenderer));
 			check.SetActive(false);

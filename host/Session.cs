@@ -92,6 +92,11 @@ namespace Host
 						Console.WriteLine("unknown scene: " + rest);
 						return;
 					}
+					if (Scenes.IsUnpaid(rest))
+					{
+						Console.WriteLine("not bought: " + rest + " needs its purchase");
+						return;
+					}
 					if (rest.Contains("Level") && SingletonMonoBehaviour<LevelLoader>.Instance != null)
 					{
 						// as the level menu would, so that the level is taken from the scene name

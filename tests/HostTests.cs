@@ -1,4 +1,5 @@
 using System.IO;
+using TordeRel.InAppStore;
 using UnityEngine;
 using Xunit;
 
@@ -26,9 +27,13 @@ public class HostTests : GameTest
 		{
 			Assert.NotNull(Object.FindObjectOfType(singleton));
 		}
-		Assert.Contains("buttons: UnlockCodeButton\n", Screen());
+		Assert.Contains("buttons: PlayButton, ResetButton, ExitButton, UnlockCodeButton\n", Screen());
 
-		string region = Run("load Region0", "screen");
+		// an unpaid DLC1 region opens the DLC1 splash; Später returns to the world map, Back to the start menu
+		Assert.Contains("scene: Dlc1SplashScreen", Run("click PlayButton", "click Region5Button"));
+		Assert.Contains("scene: WorldMap", Run("click WeiterButton", "click SpäterButton"));
+		Assert.Contains("scene: StartMenu", Run("click BackButton"));
+		string region = Run("click PlayButton", "click Region0Button", "screen");
 		Assert.Contains("RegionNameLabel: Green Valley", region);
 		Assert.Contains("nodes: Level0 open, Level1 locked,", region);
 		Assert.Contains("music: Menu_Music", region);
@@ -80,7 +85,10 @@ public class HostTests : GameTest
 		// a message shown in Edit returns to Edit, though the one before it returned to Simulate
 		Assert.Contains("state: Edit", Run("click OKButton", "screen"));
 
-		// a truss the trucks cross in Region5Level1 (-5..5); retry goes back to building
+		// a truss the trucks cross in Region5Level1 (-5..5), a DLC1 level bought first; retry goes back to building
+		Assert.StartsWith("not bought", Run("load Region5Level1"));
+		InAppStore.LetNextPurchaseSucceedForTest();
+		Run("load Dlc1SplashScreen", "click WeiterButton", "click KaufenButton", "click OKButton");
 		Run("load Region5Level1", "click OKButton", "drag -5 0 -1 0", "drag -1 0 1 0", "drag 1 0 5 0", "drag -5 0 -3 3", "drag -3 3 -1 0",
 			"drag -1 0 0 3", "drag 0 3 1 0", "drag 1 0 3 3", "drag 3 3 5 0", "drag -3 3 0 3", "drag 0 3 3 3", "click SimulateButton");
 		Assert.DoesNotContain("OKButton", Screen());
@@ -91,7 +99,7 @@ public class HostTests : GameTest
 	[Fact]
 	public void Menus_ExitConfirmation_DemoSplash_AndFivePressesOfTheUnlockCodeButton()
 	{
-		Assert.Contains("scene: StartMenu", Run("load ExitConfirmation", "click NoButton"));
+		Assert.Contains("scene: StartMenu", Run("click ExitButton", "click NoButton"));
 		Assert.False(Host.Session.quit);
 
 		Assert.Contains("buttons: KaufenButton, SpäterButton\n", Run("load DemoSplashScreen", "click WeiterButton", "screen"));
@@ -101,8 +109,15 @@ public class HostTests : GameTest
 
 		Assert.DoesNotContain("scene: UnlockCode", Run(Clicks("UnlockCodeButton", 4)));
 		Assert.Contains("scene: UnlockCode", Run("click UnlockCodeButton"));
+		Assert.Contains("scene: StartMenu", Run("click ExitButton"));
 
-		Assert.Contains("quit requested", Run("load ExitConfirmation", "click YesButton"));
+		// the paid trains levels: refused, and the region screen sends to the trains splash, which leads back
+		PlayerProfile.Instance.NotifyLevelAccomplished(10, 1, VehicleId.Car, 1, false);
+		Assert.StartsWith("not bought", Run("load Region10Level2"));
+		Assert.Contains("scene: Dlc2TrainsSplashScreen", Run("load Region10", "click Level2Button", "click PlayButton"));
+		Assert.Contains("scene: Region10", Run("click BackButton"));
+
+		Assert.Contains("quit requested", Run("load StartMenu", "click ExitButton", "click YesButton"));
 		Assert.True(Host.Session.quit);
 	}
 

@@ -62,11 +62,11 @@ public class ProfileTests : GameTest
 	{
 		Run(_passFirstLevelWithCars);
 		Session.Start(dataPath);
-		Run("load Region0", "click Level0Button");
+		Run("click PlayButton", "click Region0Button", "click Level0Button");
 		Assert.Contains("nodes: Level0 done, Level1 open, Level2 locked,", Screen());
 		Assert.Contains("HighScoreLabel: 21550", Screen());
 
-		Assert.Contains("GamersNetwork: achievements reset", Run("load RestartConfirmation", "click YesButton", "frames 5"));
+		Assert.Contains("GamersNetwork: achievements reset", Run("click BackButton", "click BackButton", "click ResetButton", "click YesButton", "frames 5"));
 		Assert.False(Directory.Exists(Path.Combine(dataPath, "Savegames")));
 		Session.Start(dataPath);
 		Run("load Region0");
