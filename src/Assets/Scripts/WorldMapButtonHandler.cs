@@ -17,9 +17,9 @@ public class WorldMapButtonHandler : ButtonHandler {
 
 			default:
 				// "Region3Button": that region's screen; a DLC1 region only once DLC1 is bought
+				string regionName = button.name.Replace("Button", "");
 				int region;
-				if (button.name.StartsWith(RegionLoader.regionPrefix) && button.name.EndsWith("Button")
-					&& int.TryParse(button.name.Substring(RegionLoader.regionPrefix.Length, button.name.Length - RegionLoader.regionPrefix.Length - "Button".Length), out region)) {
+				if (regionName.StartsWith(RegionLoader.regionPrefix) && int.TryParse(regionName.Substring(RegionLoader.regionPrefix.Length), out region)) {
 					bool isUnpaid = RegionLoader.IsDlc1WorldRegion(region) && !TordeRel.Dlc1.Instance.IsAcquired();
 					ScreenController.Instance.LoadSceneWithLoadingScene(ScreenController.menuLoadingScene, isUnpaid ? _dlc1SplashScene : RegionLoader.GetRegionIdentifier(region));
 					break;
