@@ -78,6 +78,13 @@ public class BridgeTests : GameTest
 		string again = Run("click SimulateButton", "click CarsButton", "frames 60", "click EditButton", "screen");
 		Assert.Equal(Links(built), Links(again));
 		Assert.Equal(Joints(built), Joints(again));
+
+		// a pillar handed out again through Init keeps only its new parts
+		BridgeLink concrete = Object.FindObjectsOfType<BridgeLink>().First(l => l.LinkType == BridgeLinkType.CONCRETE);
+		int parts = concrete.transform.childCount;
+		concrete.Init(BridgeLinkType.CONCRETE, concrete.GetJoint(0), concrete.GetJoint(1), BuildTrackMode.NONE, false);
+		Run("frames 1");
+		Assert.Equal(parts, concrete.transform.childCount);
 	}
 
 	[Fact]
@@ -158,5 +165,12 @@ public class BridgeTests : GameTest
 		Assert.Contains("BridgeBroke", broken);
 		Assert.Contains("state: Simulate", broken);
 		Assert.Equal(Links(built), Links(Run("click EditButton", "screen")));
+
+		// a broken link handed out again through Init carries loads
+		BridgeLink reused = Object.FindObjectsOfType<BridgeLink>().First();
+		reused.Break();
+		reused.Init(reused.LinkType, reused.GetJoint(0), reused.GetJoint(1), BuildTrackMode.NONE, false);
+		Assert.False(reused.IsBroken());
+		Assert.True(reused.GetComponent<Rigidbody>().isKinematic);
 	}
 }

@@ -66,6 +66,12 @@ public class BridgeLink : BridgeConstructionElement
 		j1.AttachLink(this, 1);
 		bridgeController.RegisterLink(this);
 		_isValid = true;
+		_isBroken = false;
+		_InitConstructionElement();
+		Destroy(_lowerPart);
+		Destroy(_tunnelPart);
+		Destroy(_upperPart);
+		_lowerPart = _tunnelPart = _upperPart = null;
 		if (type == BridgeLinkType.CONCRETE)
 		{
 			_BuildConcreteParts(j0.GetOriginalPos(), j1.GetOriginalPos());
