@@ -76,7 +76,7 @@ public class HostTests : GameTest
 	public void SimulationMessages_HintOnlyAfterABrokenBridge_JuggernautOnceTrucksPassed()
 	{
 		// trucks break a plain deck of Region0Level3 (-7..7)
-		Run("load Region0Level3", "click OKButton", "drag -7 0 -3 0", "drag -3 0 1 0", "drag 1 0 5 0", "drag 5 0 7 0",
+		Run("load Region0Level3", "click OKButton", "drag -7 0 -4 0", "drag -4 0 -1 0", "drag -1 0 2 0", "drag 2 0 5 0", "drag 5 0 7 0",
 			"click SimulateButton", "click CarsButton", "frames 400", "click EditButton");
 		Assert.DoesNotContain("OKButton", Screen());
 		Assert.Contains(Message("LC_Message_JuggernautUnlockDefaultWorld"), Run("click SimulateButton", "click JuggernautButton", "screen"));
