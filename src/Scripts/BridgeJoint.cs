@@ -64,7 +64,7 @@ public class BridgeJoint : BridgeConstructionElement
 		if (m > 0f)
 		{
 			_massSum = m;
-			if ((bool)_rigidbody)
+			if (_rigidbody)
 			{
 				_rigidbody.mass = _massSum;
 			}
@@ -72,7 +72,7 @@ public class BridgeJoint : BridgeConstructionElement
 		else
 		{
 			_massSum = 0f;
-			if ((bool)_rigidbody)
+			if (_rigidbody)
 			{
 				_rigidbody.mass = 1f;
 			}
@@ -85,7 +85,7 @@ public class BridgeJoint : BridgeConstructionElement
 		{
 			Grounded = b;
 			_ChangeGroundedStateDependencies(this, b);
-			if ((bool)_transform.parent)
+			if (_transform.parent)
 			{
 				_ChangeGroundedStateDependencies(_transform.parent.gameObject.GetComponent<BridgeConstructionElement>(), b);
 			}
@@ -154,11 +154,11 @@ public class BridgeJoint : BridgeConstructionElement
 		base._OnSelect();
 		for (int i = 0; i < _transform.childCount; i++)
 		{
-			GameObject gameObject = _transform.GetChild(i).gameObject;
-			BridgeConstructionElement component = gameObject.GetComponent<BridgeConstructionElement>();
-			if ((bool)component)
+			GameObject child = _transform.GetChild(i).gameObject;
+			BridgeConstructionElement childElement = child.GetComponent<BridgeConstructionElement>();
+			if (childElement)
 			{
-				component._OnSelect();
+				childElement._OnSelect();
 			}
 		}
 	}
@@ -168,11 +168,11 @@ public class BridgeJoint : BridgeConstructionElement
 		base._OnDeselect();
 		for (int i = 0; i < _transform.childCount; i++)
 		{
-			GameObject gameObject = _transform.GetChild(i).gameObject;
-			BridgeConstructionElement component = gameObject.GetComponent<BridgeConstructionElement>();
-			if ((bool)component)
+			GameObject child = _transform.GetChild(i).gameObject;
+			BridgeConstructionElement childElement = child.GetComponent<BridgeConstructionElement>();
+			if (childElement)
 			{
-				component._OnDeselect();
+				childElement._OnDeselect();
 			}
 		}
 	}
@@ -193,7 +193,7 @@ public class BridgeJoint : BridgeConstructionElement
 	public void GoToInitialPosition()
 	{
 		_transform.localPosition = BridgeController.CoordWorld(GetOriginalPos());
-		if ((bool)_rigidbody && !_rigidbody.isKinematic)
+		if (_rigidbody && !_rigidbody.isKinematic)
 		{
 			_rigidbody.velocity = new Vector3(0f, 0f, 0f);
 		}
@@ -218,20 +218,20 @@ public class BridgeJoint : BridgeConstructionElement
 
 	protected Vector2 _ComputeForce(out Vector2 newVelocity)
 	{
-		Vector2 zero = new Vector2(0f, 0f);
+		Vector2 totalForce = new Vector2(0f, 0f);
 		if (Grounded || pinAllJoints)
 		{
 			newVelocity = Vector2.zero;
-			return zero;
+			return totalForce;
 		}
 		Vector2 velocity = GetVelocity();
-		Vector2 vector = Vector2.zero;
-		float num = 0f;
-		float num2 = Mathf.Exp((0f - bridgeController.ExponentialVelocityDamping) * Time.fixedDeltaTime);
+		Vector2 velocityChange = Vector2.zero;
+		float linkCount = 0f;
+		float dampingFactor = Mathf.Exp(-bridgeController.ExponentialVelocityDamping * Time.fixedDeltaTime);
 		foreach (_LinkData brLink in _brLinks)
 		{
 			BridgeLink link = brLink.link;
-			if (!(link != null) || link.IsBroken())
+			if (link == null || link.IsBroken())
 			{
 				continue;
 			}
@@ -241,32 +241,31 @@ public class BridgeJoint : BridgeConstructionElement
 				continue;
 			}
 			BridgeJoint joint = link.GetJoint((brLink.jointID == 0) ? 1 : 0);
-			Vector2 velocity2 = joint.GetVelocity();
-			Vector2 v = velocity - velocity2;
-			Vector2 rhs = v.Vector2Project(link.GetLengthVector());
-			Vector2 vec = v - rhs;
-			Vector2 vec2 = rhs * num2;
-			Vector2 b = velocity2 + vec2 + vec;
-			vector += b - velocity;
-			num += 1f;
-			zero += force;
+			Vector2 otherVelocity = joint.GetVelocity();
+			Vector2 relativeVelocity = velocity - otherVelocity;
+			Vector2 axialVelocity = relativeVelocity.Vector2Project(link.GetLengthVector());
+			Vector2 lateralVelocity = relativeVelocity - axialVelocity;
+			Vector2 dampedAxialVelocity = axialVelocity * dampingFactor;
+			Vector2 targetVelocity = otherVelocity + dampedAxialVelocity + lateralVelocity;
+			velocityChange += targetVelocity - velocity;
+			linkCount += 1f;
+			totalForce += force;
 		}
-		if ((bool)_rigidbody)
+		if (_rigidbody)
 		{
 			float constantDragMaxVelocity = bridgeController.ConstantDragMaxVelocity;
-			Vector3 vector2 = _rigidbody.velocity / 2f;
-			float magnitude = vector2.magnitude;
-			Vector3 vector3 = ((!(magnitude > constantDragMaxVelocity)) ? vector2 : (vector2 * (constantDragMaxVelocity / magnitude)));
-			Vector2 vector4 = BridgeController.CoordPlane(-vector3 * _massSum * bridgeController.ConstantDragStrength * 2f);
-			zero += vector4;
+			Vector3 dragVelocity = _rigidbody.velocity / 2f;
+			float magnitude = dragVelocity.magnitude;
+			Vector3 clampedDragVelocity = ((magnitude > constantDragMaxVelocity) ? (dragVelocity * (constantDragMaxVelocity / magnitude)) : dragVelocity);
+			totalForce += BridgeController.CoordPlane(-clampedDragVelocity * _massSum * bridgeController.ConstantDragStrength * 2f);
 		}
-		zero += bridgeController.GetGravityAcceleration() * _massSum;
-		if (num > 0f)
+		totalForce += bridgeController.GetGravityAcceleration() * _massSum;
+		if (linkCount > 0f)
 		{
-			vector /= num;
+			velocityChange /= linkCount;
 		}
-		newVelocity = velocity + vector;
-		return zero;
+		newVelocity = velocity + velocityChange;
+		return totalForce;
 	}
 
 	private void _RemoveVectorDirection(ref Vector2 v, Vector2 dir)
@@ -303,7 +302,7 @@ public class BridgeJoint : BridgeConstructionElement
 
 	public void AddForce_world(Vector3 forceWorld)
 	{
-		if ((bool)_rigidbody)
+		if (_rigidbody)
 		{
 			_rigidbody.AddForce(forceWorld);
 		}
@@ -311,7 +310,7 @@ public class BridgeJoint : BridgeConstructionElement
 
 	public void AddForce_plane(Vector2 forcePlane)
 	{
-		if ((bool)_rigidbody)
+		if (_rigidbody)
 		{
 			_rigidbody.AddForce(BridgeController.CoordWorld(forcePlane));
 		}
@@ -319,7 +318,7 @@ public class BridgeJoint : BridgeConstructionElement
 
 	public void PhysicsUpdate()
 	{
-		if ((bool)_rigidbody)
+		if (_rigidbody)
 		{
 			Vector2 newVelocity;
 			Vector2 forcePlane = _ComputeForce(out newVelocity);
@@ -359,7 +358,7 @@ public class BridgeJoint : BridgeConstructionElement
 
 	private void OnDrawGizmos()
 	{
-		Vector3 vector = base.transform.right * 3f;
+		Vector3 trackGizmoOffset = base.transform.right * 3f;
 		if (!Grounded)
 		{
 			return;
@@ -367,13 +366,13 @@ public class BridgeJoint : BridgeConstructionElement
 		switch (TrackBuildType)
 		{
 		case TordeRel.TrackBuildType.Left:
-			Debug.DrawLine(base.transform.position, base.transform.position + vector, gizmoTrackColor);
+			Debug.DrawLine(base.transform.position, base.transform.position + trackGizmoOffset, gizmoTrackColor);
 			break;
 		case TordeRel.TrackBuildType.Right:
-			Debug.DrawLine(base.transform.position - vector, base.transform.position, gizmoTrackColor);
+			Debug.DrawLine(base.transform.position - trackGizmoOffset, base.transform.position, gizmoTrackColor);
 			break;
 		case TordeRel.TrackBuildType.Continue:
-			Debug.DrawLine(base.transform.position - vector, base.transform.position + vector, gizmoTrackColor);
+			Debug.DrawLine(base.transform.position - trackGizmoOffset, base.transform.position + trackGizmoOffset, gizmoTrackColor);
 			break;
 		}
 	}

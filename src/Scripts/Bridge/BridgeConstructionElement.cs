@@ -16,7 +16,7 @@ public abstract class BridgeConstructionElement : MonoBehaviour
 	{
 		_transform = transform;
 		_rigidbody = GetComponent<Rigidbody>();
-		if ((bool)_rigidbody)
+		if (_rigidbody)
 		{
 			_rigidbody.isKinematic = true;
 		}
@@ -28,7 +28,7 @@ public abstract class BridgeConstructionElement : MonoBehaviour
 	public void EnableRigidbody(bool enable, bool simulate)
 	{
 		bool isDynamic = enable && simulate;
-		if (!(bool)_rigidbody)
+		if (!_rigidbody)
 		{
 			if (!isDynamic)
 			{
