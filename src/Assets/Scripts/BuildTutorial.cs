@@ -16,12 +16,12 @@ public class BuildTutorial : SingletonMonoBehaviour<BuildTutorial>
 	{
 		base.Awake();
 		
-		Transform tt = GameObject.Find("Entities").transform.FindChild("tutorial_build");
-		if (tt == null)
+		Transform buildTutorialFingerTransform = GameObject.Find("Entities").transform.FindChild("tutorial_build");
+		if (buildTutorialFingerTransform == null)
 		{
 			return;
 		}
-		buildTutorialFinger = tt.gameObject;
+		buildTutorialFinger = buildTutorialFingerTransform.gameObject;
 		buildTutorialFinger.SetActive(false);
 		
 		tutorialButtonHandler = this.GetComponent<TutorialButtonHandler>();
