@@ -96,12 +96,10 @@ public class Vehicle : MonoBehaviour {
 				Vector2 propulsionDir = BridgeController.CoordPlane(-transform.right);
 				float downHillFactor = Mathf.Max(0, Vector2.Dot(propulsionDir.normalized, new Vector2(1.0f, 0.0f)));
 
-				Vector2 ret = propulsionDir * (Mathf.Pow(
+				return propulsionDir * (Mathf.Pow(
 													downHillFactor, 
 													BridgeController.Instance.decelerateIfClimbing) 
 												* Acceleration);
-
-				return ret;
 			}
 		}
 		
