@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Issue 6: building, editing and simulating a bridge in a level, as a player drives it, and the rules they rest on.
+// Building, editing and simulating a bridge in a level, as a player drives it, and the rules they rest on.
 public class BridgeTests : GameTest
 {
 	// a plain deck of four wood track links over Region0Level1 (-5..5)

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Issue 3: a player's press on a button reaches the ButtonHandler above it, and the rules of the GUI framework under that.
+// A player's press on a button reaches the ButtonHandler above it, and the rules of the GUI framework under that.
 public class GuiTests : GameTest
 {
 	// the edit screen of Region0Level3 (wood and steel), its checkpoint message closed, the foldouts away

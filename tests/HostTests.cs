@@ -3,7 +3,7 @@ using TordeRel.InAppStore;
 using UnityEngine;
 using Xunit;
 
-// Issue 7: the game run from its entry scene by the host: the start, the level messages, the menus, and their rules.
+// The game run from its entry scene by the host: the start, the level messages, the menus, and their rules.
 public class HostTests : GameTest
 {
 	static string Message(string key)

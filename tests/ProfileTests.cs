@@ -2,7 +2,7 @@ using System.IO;
 using Host;
 using Xunit;
 
-// Issue 4: the region screen, save and load, the progress kept across runs, and the rules under them.
+// The region screen, save and load, the progress kept across runs, and the rules under them.
 public class ProfileTests : GameTest
 {
 	// Region0Level0 through its tutorial to a bridge the cars cross, then Next (back to the region screen)

@@ -4,7 +4,7 @@ using TordeRel.GamersNetwork;
 using TordeRel.InAppStore;
 using Xunit;
 
-// Issue 5: the score screen, the store, the hints, achievements and social posts, as a player drives them.
+// The score screen, the store, the hints, achievements and social posts, as a player drives them.
 public class StoreTests : GameTest
 {
 	// the first level's tutorial and the bridge it teaches, without its top beam (-2,3)-(2,3)
